@@ -26,6 +26,12 @@ namespace ConfiguratorDGSLight
             DGS_MOD1_oldest15,
         };
 
+        // Регистры MOD2 (первая раскладка ReadMod2_OLD_All). PWMcoef и TmpPoint чтение не
+        // показывает: им даны свободные номера 20 и 21.
+        public enum ModParam_OLD { NetCfg = 0, RangeTransf = 4, magCalibr = 7, Limit1 = 8, Limit2 = 9, Current = 10, PWMcoef = 20, TmpPoint = 21 };
+        // Регистры MOD1 (ReadMod1_OLD_All): сеть 1, режим 3, пороги с 7, команда 12, магн. калибровка 14
+        public enum Mod_OLD { NetCfg = 1, Operating_mode = 3, Limit1 = 7, Calibration = 12, magCalibr = 14 };
+
         public bool connect_state = false;             //true если подключён
         public Type_of_dev tDevice;                    //Тип устройства
         public bool mode_2_230 = false;                //Если подключено устройство по новому протоколу

@@ -141,46 +141,62 @@ namespace ConfiguratorDGSLight
                 dataGridView_inputs.Rows.Add(new object[] { "СЕНСОР. Качество связи, %", "Неизвестно" });
                 dataGridView_inputs.Rows.Add(new object[] { "СЕНСОР. Масштаб. коэф., %", "Неизвестно" });
 
-                // Параметры сенсора
-                dataGridView_sensor.Rows.Add(new object[] { "Концентрация", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Состояние", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Температура", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Питание 3V", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Питание 5V", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Напряж. на сенсоре", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Напряж. питания моста", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Напряж.середины моста", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Напряж. с пиллистора", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Напряж.подогрева", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Нижнее значение АЦП", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Верхнее значение АЦП", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Наработка по времени", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Наработка по времени", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Наработка по концентрации", "Неизвестно" });
-                dataGridView_sensor.Rows.Add(new object[] { "Наработка по концентрации", "Неизвестно" });
-                
-                // Значения Mipex
-                dataGridView_mipex.Rows.Add(new object[] { "Температура преобразователя в отсчетах АЦП ", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Фильтр. отношение, умноженное на темп. коэфф.", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Сигнал рабочего приемника в отсчетах АЦП", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Сигнал опорного приемника в отсчетах АЦП", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Отношение Us/Uref с учетом коэффициента ZERO1 ", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Отношение St` с учетом коэффициента ZERO2 ", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Отношение Sz с учетом коэффициента температурной чувствительности ", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Текущая концентрация датчика", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Масштабированная концентрация с учетом калибровочного коэффициента", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Кодированное статус слово ", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Серийный номер ASCII", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Характеристика датчика", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Тип преобразователя", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Версия ПО микроконтроллера ", "Неизвестно" });
-                dataGridView_mipex.Rows.Add(new object[] { "Серийный номер", "Неизвестно" });
+                createSensorRows(dataGridView_sensor);
+                createMipexRows(dataGridView_mipex);
             }
             catch (Exception ex)
             {
-                Program.printLog("Ошибка обновления данных с сенсора: " + ex.Message, MessageType.Error);
+                Program.printLog("Ошибка обновления данных с сенсора: " + ex.Message, (int)Program.eLogMessageType.ERROR);
             }
+
         }              
+
+        /// <summary>
+        /// Строки таблицы сенсора (общие с окном дополнительных параметров)
+        /// </summary>
+        public static void createSensorRows(DataGridView dataGridView_sensor)
+        {
+            // Параметры сенсора
+            dataGridView_sensor.Rows.Add(new object[] { "Концентрация", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Состояние", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Температура", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Питание 3V", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Питание 5V", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Напряж. на сенсоре", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Напряж. питания моста", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Напряж.середины моста", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Напряж. с пиллистора", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Напряж.подогрева", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Нижнее значение АЦП", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Верхнее значение АЦП", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Наработка по времени", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Наработка по времени", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Наработка по концентрации", "Неизвестно" });
+            dataGridView_sensor.Rows.Add(new object[] { "Наработка по концентрации", "Неизвестно" });
+        }
+
+        /// <summary>
+        /// Строки таблицы Mipex (общие с окном дополнительных параметров)
+        /// </summary>
+        public static void createMipexRows(DataGridView dataGridView_mipex)
+        {
+            // Значения Mipex
+            dataGridView_mipex.Rows.Add(new object[] { "Температура преобразователя в отсчетах АЦП ", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Фильтр. отношение, умноженное на темп. коэфф.", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Сигнал рабочего приемника в отсчетах АЦП", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Сигнал опорного приемника в отсчетах АЦП", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Отношение Us/Uref с учетом коэффициента ZERO1 ", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Отношение St` с учетом коэффициента ZERO2 ", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Отношение Sz с учетом коэффициента температурной чувствительности ", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Текущая концентрация датчика", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Масштабированная концентрация с учетом калибровочного коэффициента", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Кодированное статус слово ", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Серийный номер ASCII", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Характеристика датчика", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Тип преобразователя", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Версия ПО микроконтроллера ", "Неизвестно" });
+            dataGridView_mipex.Rows.Add(new object[] { "Серийный номер", "Неизвестно" });
+        }
         
         /// <summary>
         /// Обновить содержимое таблицы с регистрами hold
@@ -426,6 +442,11 @@ namespace ConfiguratorDGSLight
         /// </summary>
         private void updateOperSensorValues()
         {
+            updateOperSensorValues(dataGridView_sensor, Passport);
+        }
+
+        public static void updateOperSensorValues(DataGridView dataGridView_sensor, Utils.sPassport Passport)
+        {
             try
             {
                 // Генерируем статусное слово
@@ -468,6 +489,11 @@ namespace ConfiguratorDGSLight
         /// Обновить значения полей в таблице с Mipex
         /// </summary>
         private void updateOperMipexValues()
+        {
+            updateOperMipexValues(dataGridView_mipex, Passport);
+        }
+
+        public static void updateOperMipexValues(DataGridView dataGridView_mipex, Utils.sPassport Passport)
         {
             try
             {

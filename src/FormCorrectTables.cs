@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using Modbus.Device;
 using System.Drawing;
 using ZedGraph;
 using System.Linq;               // ToDictionary
@@ -41,6 +40,13 @@ namespace ConfiguratorDGSLight
             WRITE_TABLES = 6,
             READ_INPUT = 7,
         }
+
+        private enum eMult { none, m10, m100, m1000 }
+        private enum eResult { OK, INFO, ATTENTION, ALLERT }
+        private enum eDgsState { CONFIGURATION = 0x80 }     // бит 7 Config_State
+        private enum eCommand { FSM_PAUSE = 3 }             // регистр режима
+        // Коды старшего байта Input_Sensor_Type, как в Utils.eSensorType
+        private enum eSensorType { UE = (int)Utils.eSensorType.Мипекс, LCD_new = (int)Utils.eSensorType.Электрохимия }
 
         private enum eStatus
         {
@@ -644,6 +650,50 @@ namespace ConfiguratorDGSLight
                 ExcelApp.Quit();
                 ExcelWorkBook = null;
                 ExcelApp = null;
+            }
+        }
+
+        /// <summary>
+        /// The inverse of ExportToExcel: the three tables are read back from columns A, D and G,
+        /// data from row 3, and the decimal dots turned back into commas.
+        /// </summary>
+        private void ImportFromExcel()
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "Excel files (*.xlsx)|*.xlsx|All files (*.*)|*.*";
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+            Excel._Application ExcelApp =
+                (Excel.Application)Activator.CreateInstance(
+                System.Type.GetTypeFromCLSID(
+                new Guid("00024500-0000-0000-C000-000000000046")));
+            Excel._Workbook ExcelWorkBook = ExcelApp.Workbooks.Open(dlg.FileName);
+            try
+            {
+                Excel._Worksheet ExcelWorkSheet = ExcelWorkBook.ActiveSheet;
+                DataGridView[] grids = { dgw_correct_z, dgw_correct_c, dgw_correct_l };
+                int[] columns = { 1, 4, 7 };
+                for (int g = 0; g < grids.Length; g++)
+                {
+                    for (int i = 0; i < grids[g].Rows.Count; i++)
+                    {
+                        for (int j = 0; j < grids[g].Columns.Count; j++)
+                        {
+                            object value = ((Excel.Range)ExcelWorkSheet.Cells[i + 3, j + columns[g]]).Value2;
+                            grids[g].Rows[i].Cells[j].Value = value == null ? "" : value.ToString().Replace(".", ",");
+                        }
+                    }
+                }
+                MessageBox.Show("Таблицы загружены");
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
+            finally
+            {
+                ExcelWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
+                ExcelApp.Quit();
             }
         }
 

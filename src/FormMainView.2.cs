@@ -142,7 +142,7 @@ namespace ConfiguratorDGSLight
                 {
                     // For example, a raw 0xFFF6 shows as -10 here but as 65526 for other sensor
                     // types.
-                    if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)Utils.eSensorType.SENS_OPTIC)  // если ОПТ, то преобразуем к типу ушрток
+                    if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)Utils.eSensorType.Мипекс)  // если ОПТ (оптический Мипекс), то преобразуем к типу ушрток
                     {
                         dataGridView1.Rows[9].Cells[1].Value = (short)Program.hSensor.ADC_Lo;
                         dataGridView1.Rows[10].Cells[1].Value = (short)Program.hSensor.ADC_Hi;
@@ -152,7 +152,7 @@ namespace ConfiguratorDGSLight
                         dataGridView1.Rows[9].Cells[1].Value = Program.hSensor.ADC_Lo;
                         dataGridView1.Rows[10].Cells[1].Value = Program.hSensor.ADC_Hi;
                     }
-                    if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)Utils.eSensorType.SENS_FOTON)
+                    if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)Utils.eSensorType.Электрохимия) // настройки электрохимического входа (LMP)
                     {
                         // Colours are set on both branches for the same reason: rows 11–17 persist
                         // and would keep the previous sensor type's colour.
@@ -271,7 +271,7 @@ namespace ConfiguratorDGSLight
                     dataGridView1.Rows[32].Cells[1].Value = Program.hDgsConfig.Hold_calib_conc / mul;
                     // Rows 33–34 appear only for PID sensors and are hidden again for any other
                     // type.
-                    if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)Utils.eSensorType.SENS_PID)
+                    if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)Utils.eSensorType.Фид)
                     {
                         dataGridView1.Rows[33].Visible = true;
                         dataGridView1.Rows[34].Visible = true;

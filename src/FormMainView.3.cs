@@ -579,6 +579,7 @@ namespace ConfiguratorDGSLight
 
                     {
                         formOldMode.Show();
+                        tb_start.Enabled = true;
                         return;
                     }
                 }

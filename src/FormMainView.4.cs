@@ -4,11 +4,10 @@ using System.Windows.Forms;
 
 using System.Globalization;
 using System.Threading;
-using Modbus.Utility;
 using System.ComponentModel;
 
 using ConfiguratorDGSLight.Properties;
-using Utils;
+using static ConfiguratorDGSLight.Utils;
 
 namespace ConfiguratorDGSLight
 {
@@ -1011,10 +1010,9 @@ namespace ConfiguratorDGSLight
             short reg1 = new short();
             short byte1;
             reg1 = 0;
+            Oldmode = false;
             if (Properties.Settings.Default.COM_NAME != "NONE")
-            if (mb.Open(Properties.Settings.Default.COM_NAME, (int)Properties.Settings.Default.COM_SPEED, Properties.Settings.Default.COM_DATABIT,
-            (System.IO.Ports.Parity)(Enum.Parse(typeof(System.IO.Ports.Parity), Properties.Settings.Default.COM_PARITY)),
-            (System.IO.Ports.StopBits)(Enum.Parse(typeof(System.IO.Ports.StopBits), Properties.Settings.Default.COM_STOPBIT)), 500, 500))
+            if (openOldModePort())
             {
                  reg1=make_reg_mod2_old();
                  mb.SendFc3(Properties.Settings.Default.COM_ADDRESS, 0, 1,ref data1, 3, "Baud");
@@ -1031,6 +1029,16 @@ namespace ConfiguratorDGSLight
                      mb.Close();
             }
         }
+        /// <summary>
+        /// Opens mb with the saved port settings, for TestVersion and OldMode.
+        /// </summary>
+        public bool openOldModePort()
+        {
+            return mb.Open(Properties.Settings.Default.COM_NAME, (int)Properties.Settings.Default.COM_SPEED, Properties.Settings.Default.COM_DATABIT,
+            (System.IO.Ports.Parity)(Enum.Parse(typeof(System.IO.Ports.Parity), Properties.Settings.Default.COM_PARITY)),
+            (System.IO.Ports.StopBits)(Enum.Parse(typeof(System.IO.Ports.StopBits), Properties.Settings.Default.COM_STOPBIT)), 500, 500);
+        }
+
         /// <summary>
         /// This packs the open port settings: bits 0–3 hold the baud index and the parity index
         /// starts at bit 4. Bit 6 marks one stop bit and bit 7 two. For example, baud index 3,

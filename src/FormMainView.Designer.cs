@@ -737,7 +737,6 @@ namespace ConfiguratorDGSLight
             this.Lite_numericUpDown_scale_coeff.Size = new System.Drawing.Size(85, 21);
             this.Lite_numericUpDown_scale_coeff.TabIndex = 2;
             this.Lite_numericUpDown_scale_coeff.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.Lite_numericUpDown_scale_coeff.ValueChanged += new System.EventHandler(this.Lite_numericUpDown_scale_coeff_ValueChanged);
             // 
             // label38
             // 

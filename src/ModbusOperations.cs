@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.IO.Ports;
-using AlgorithmsLib;
 using System.Windows.Forms;
 
 namespace ConfiguratorDGSLight
@@ -79,7 +78,7 @@ namespace ConfiguratorDGSLight
                     sCurrentValues.Hold_PID_interval = (ushort)((aReadedRegs[23] & 0xFF00) >> 8);
                     sCurrentValues.Config_KoeffScale_Sensor = aReadedRegs[24];
                     sCurrentValues.Config_ADC_Lo = aReadedRegs[25];
-                    sCurrentValues.Config_ADC_Lo = aReadedRegs[26];
+                    sCurrentValues.Config_ADC_Hi = aReadedRegs[26];
                     sCurrentValues.Config_SensorType = aReadedRegs[27];
                     sCurrentValues.Config_Ky_Rn = aReadedRegs[28];
                     sCurrentValues.Config_Bias = aReadedRegs[29];
@@ -657,10 +656,9 @@ namespace ConfiguratorDGSLight
         }
 
         /// <summary>
-        /// Writes one register at the device's own address. Address is a byte here, so registers
-        /// above 255 need writeCodeToDeviceWithDelays.
+        /// Writes one register at the device's own address.
         /// </summary>
-        public static void writeCodeToDevice(byte Address, ushort codeMode)
+        public static void writeCodeToDevice(ushort Address, ushort codeMode)
         {
             try
             {
@@ -751,10 +749,10 @@ namespace ConfiguratorDGSLight
                 try
                 {
                     aReadedRegs = new ushort[2];
-                    aReadedRegs[0] = sCurrentValues.Config_Serial_Lo;
-                    aReadedRegs[1] = sCurrentValues.Config_Serial_Hi;
+                    aReadedRegs[0] = sCurrentValues.Config_Serial_Hi;
+                    aReadedRegs[1] = sCurrentValues.Config_Serial_Lo;
 
-                    // Two registers starting at 20. Config_Serial_Lo is written first.
+                    // Two registers starting at 20, high word first, as readConfigValues reads them.
                     Modbus.WriteRegisters(Program.hConnection.Port, Program.MODBUS_ADDRESS, 20, aReadedRegs);
                 }
                 catch (System.Exception exc)

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Modbus.Device;
-using Modbus.Data;
 using System.Reflection;
 
 namespace ConfiguratorDGSLight
@@ -30,6 +28,10 @@ namespace ConfiguratorDGSLight
         public static FormMainView fWindow_Main = null;
         public static FormCalibrate fWindow_Calibrate = null;
         public const string SYSTEMSTRING = "Operator"; // подпись при обновлении		
+
+        // Уровни сообщений лога - коды цвета printLog
+        public enum LEVEL_MESSAGE { INFO = 0, WARNING = 1, ERROR = 2, DEBUG = 3 };
+        public enum eLogMessageType { NORMAL = 0, WARNING = 1, ERROR = 2 };
 
         #endregion
 

@@ -584,28 +584,34 @@ namespace ConfiguratorDGSLight
         }
         public enum eCodeReport //Код сообщения
         {
-            READED_INPUT,
-            CONNECTED,
-            READED_CONFIG,
-            WRITED_CONNECTION,
+            ReadInputs,
+            Connect,
+            ReadHolds,
+            Wrote_Connection,
             WRITED_SERIAL,
             WRITED_PARAMS,
             WRITED_ALL,
             CHANGED_MODE,
-            CAL_START_4mA,
-            CAL_START_20mA,
-            CAL_END_4mA,
-            CAL_END_20mA,
-            CAL_TEST_4mA,
-            CAL_TEST_20mA,
-            CAL_TEST_XmA,
-            CAL_TEST_CANCEL,
-            CAL_START_C,
-            CAL_END_C,
+            Calib_4mA_Start,
+            Calib_20mA_Start,
+            Calib_4mA_Stop,
+            Calib_20mA_Stop,
+            Test_4mA,
+            Test_20mA,
+            Test_XmA,
+            Test_Cancel,
+            Calib_Conc_Start,
+            Calib_Conc_Stop,
             SAVE_UIDS,
+            Disconnect, Message, Calib_Opened, Calib_Wait, Calib_Zero_Start, Calib_Zero_Stop, Calib_Error,
             LED_ON=98,
             LED_OFF,
-            FAILED=100
+            Error=100
+        }
+        public enum eFeatures // номера битов Program.DEVICE_DISABLE_FEATURES
+        {
+            FEATURE_P20_MANUAL = (int)eDisablesFields.DISABLE_20mA,
+            FEATURE_CHANGE_MODE = 5
         }
         public enum eGasType //Типы газов
         {
