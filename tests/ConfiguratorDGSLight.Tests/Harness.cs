@@ -139,12 +139,24 @@ namespace ConfiguratorDGSLight.Tests
             return false;
         }
 
+        /// <summary>Runs action, then pumps until the configuration has been read and shown again.</summary>
+        public static void Reread(FormMainView main, System.Action action, int milliseconds = 20000)
+        {
+            int shown = Shown(main);
+            action();
+            Assert.True(Pump(() => Shown(main) > shown, milliseconds), main.textBox_logs.Text);
+        }
+
+        static int Shown(FormMainView main)
+        {
+            return main.textBox_logs.Text.Split('\n').Count(line => line.Contains("Конфигурационные значения обновлены"));
+        }
+
         /// <summary>Start on the main window, pumped until the values have been read and shown.</summary>
         public static FormMainView Connect(bool service = false)
         {
             FormMainView main = MainWindow(service);
-            Click(main, "tb_start_Click");
-            Assert.True(Pump(() => Text(main, "toolStripStatusLabel_message") == "Конфигурация обновлена"), Text(main, "toolStripStatusLabel_message"));
+            Reread(main, () => Click(main, "tb_start_Click"));
             return main;
         }
 
