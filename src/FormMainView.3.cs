@@ -528,6 +528,7 @@ namespace ConfiguratorDGSLight
             pnlDiskretMg.Visible = FLAG_ZENTARIA_USER;
             btn_write_serial.Visible = FLAG_ZENTARIA_USER;
             dataGridView1.Visible = FLAG_ZENTARIA_USER;
+            groupBox_info.Visible = FLAG_ZENTARIA_USER;
             if (!FLAG_ZENTARIA_USER)
             {
                 // The narrow width hides the service-only panels that are also made invisible

@@ -184,6 +184,7 @@ namespace ConfiguratorDGSLight
                                 // The saved address is restored only if the address is still 0
                                 // after the write.
                                 if (Program.MODBUS_ADDRESS == 0) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
+                                FLAG_BROADCAST_WRITE = false;
                             }
 
                             CURRENT_ACTION = eAction.READ_HOLDS;
@@ -474,7 +475,7 @@ namespace ConfiguratorDGSLight
                                     if ((Program.hDgsConfig.Config_State & 0x80) >> 7 != 1)
                                         ModbusOperations.writeCodeToDevice(3, 0x80);
                                     Thread.Sleep(200);
-                                    ModbusOperations.writeCodeToDevice(12, 31303);
+                                    ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_MOTOHOURS_RESET);
                                     ModbusOperations.readConfigValues(ref Program.hDgsConfig);
                                     Thread.Sleep(200);
 
@@ -773,6 +774,7 @@ namespace ConfiguratorDGSLight
 
                 case eCodeReport.Message:
                     {
+                        Program.printLog(e.UserState.ToString(), 0);
                         break;
                     }
 

@@ -94,7 +94,11 @@ namespace ConfiguratorDGSLight.Tests
             Program.IS_RUNNING = false;
             Program.fWindow_Main = new FormMainView();
             // Service mode sits behind the licence check: a test sets the public flag itself.
-            Program.fWindow_Main.FLAG_ZENTARIA_USER |= service;
+            if (service)
+            {
+                Program.fWindow_Main.FLAG_ZENTARIA_USER = true;
+                Call(Program.fWindow_Main, "CreateTables");
+            }
             Program.fWindow_Main.updateAdminMode();
             Program.fWindow_Main.Show();
             return Program.fWindow_Main;
@@ -142,6 +146,8 @@ namespace ConfiguratorDGSLight.Tests
         /// <summary>Runs action, then pumps until the configuration has been read and shown again.</summary>
         public static void Reread(FormMainView main, System.Action action, int milliseconds = 20000)
         {
+            // A job set while the worker is still re-reading would be overwritten by its next step.
+            Pump(() => !main.backWork.IsBusy || main.CURRENT_ACTION == FormMainView.eAction.READ_INPUT, 5000);
             int shown = Shown(main);
             action();
             Assert.True(Pump(() => Shown(main) > shown, milliseconds), main.textBox_logs.Text);
@@ -160,17 +166,47 @@ namespace ConfiguratorDGSLight.Tests
             return main;
         }
 
+        /// <summary>
+        /// Runs action while a timer closes each modal window it opens (message boxes, dialogs),
+        /// noting their titles in shown.
+        /// </summary>
+        public static void CloseDialogs(List<string> shown, System.Action action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.Modal) { shown.Add(form.Text); form.Close(); }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
         public static string Cell(FormMainView main, int row)
         {
             return main.dataGridView1.Rows[row].Cells[1].Value.ToString();
+        }
+
+        /// <summary>The stand-in started from registers, the main window connected to it, body run, all closed.</summary>
+        public static void WithDevice(bool service, System.Action<FormMainView, Device> body, string registers = "dgs-current.txt")
+        {
+            using (var device = new Device(registers))
+            {
+                SavePort();
+                FormMainView main = Connect(service);
+                try { body(main, device); }
+                finally { Close(main); }
+            }
         }
 
         /// <summary>Stop, and the main window closed, so the next test starts from a new one.</summary>
         public static void Close(FormMainView main)
         {
             Program.IS_RUNNING = false;
-            Pump(() => !main.backWork.IsBusy, 5000);
+            bool stopped = Pump(() => !main.backWork.IsBusy, 30000);
             main.Dispose();
+            Assert.True(stopped, "the worker did not stop");
         }
     }
 }
