@@ -240,7 +240,7 @@ namespace ConfiguratorDGSLight
                                 // Register 17 holds current in hundredths of a milliamp, as the
                                 // tests below show (400 for 4 mA, 2000 for 20 mA). For example, a
                                 // measured 20.5 mA is written as 2050.
-                                ModbusOperations.writeCodeToDevice(17, (UInt16)(Math.Round((double)VALUE_CALIB, 2) * 100));
+                                ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(Math.Round((double)VALUE_CALIB, 2) * 100));
                                 Thread.Sleep(300);
                                 // The command code goes to register 12 after the measured value is
                                 // in register 17. Register 12 is then cleared to 0, with pauses so
@@ -260,7 +260,7 @@ namespace ConfiguratorDGSLight
 
                         case eAction.CALIB_STOP_20mA: //сохранить калибровку 20 мА
                             {
-                                ModbusOperations.writeCodeToDevice(17, (UInt16)(Math.Round((double)VALUE_CALIB, 2) * 100));
+                                ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(Math.Round((double)VALUE_CALIB, 2) * 100));
                                 Thread.Sleep(300);
                                 ModbusOperations.writeCodeToDevice(12, 29332);
                                 Thread.Sleep(500);
@@ -445,7 +445,7 @@ namespace ConfiguratorDGSLight
                                     Thread.Sleep(200);
                                 }
                                 // The value is in hundredths: 12.5 mA is written as 1250.
-                                ModbusOperations.writeCodeToDevice(17, (UInt16)(VALUE_CALIB*100));
+                                ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(VALUE_CALIB*100));
                                 Thread.Sleep(100);
                                 ModbusOperations.writeCodeToDevice(12, 13621);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;

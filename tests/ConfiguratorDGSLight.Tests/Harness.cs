@@ -183,6 +183,29 @@ namespace ConfiguratorDGSLight.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
+        /// <summary>
+        /// Runs open, which shows a modal dialog, and script inside the dialog's message loop;
+        /// then the dialog is closed and open returns.
+        /// </summary>
+        public static void InDialog(System.Action open, System.Action<Form> script)
+        {
+            Exception error = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                timer.Stop();
+                try { script(dialog); }
+                catch (Exception ex) { error = ex; }
+                dialog.Close();
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            if (error != null) throw new Exception("in the dialog", error);
+        }
+
         public static string Cell(FormMainView main, int row)
         {
             return main.dataGridView1.Rows[row].Cells[1].Value.ToString();
