@@ -723,7 +723,7 @@ namespace ConfiguratorDGSLight
             save.Title = "Сохранить конфигурацию ДГС Смарт";
             // The name combines the serial number with a dd-MM-yy_HH-mm time stamp. Hyphens keep
             // it valid as a Windows file name.
-            save.FileName = "Passport_" + ((uint)BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Serial_Lo, Program.hDgsConfig.Input_Serial_Hi)).ToString() + "_" + DateTime.Now.ToString("dd-MM-yy_HH-mm");
+            save.FileName = "Passport_" + ((uint)BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Serial_Hi, Program.hDgsConfig.Input_Serial_Lo)).ToString() + "_" + DateTime.Now.ToString("dd-MM-yy_HH-mm");
             DialogResult res = save.ShowDialog();
             // Cancelling the dialog is reported in the same way as an empty file name.
             if (res != DialogResult.OK || save.FileName == "")

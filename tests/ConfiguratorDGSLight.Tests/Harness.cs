@@ -172,10 +172,11 @@ namespace ConfiguratorDGSLight.Tests
         /// </summary>
         public static void CloseDialogs(List<string> shown, System.Action action)
         {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
                     if (form.Modal) { shown.Add(form.Text); form.Close(); }
             };
             timer.Start();
@@ -190,10 +191,11 @@ namespace ConfiguratorDGSLight.Tests
         public static void InDialog(System.Action open, System.Action<Form> script)
         {
             Exception error = null;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.Modal);
                 if (dialog == null) return;
                 timer.Stop();
                 try { script(dialog); }
@@ -204,6 +206,23 @@ namespace ConfiguratorDGSLight.Tests
             open();
             timer.Dispose();
             if (error != null) throw new Exception("in the dialog", error);
+        }
+
+        /// <summary>
+        /// Runs open, which shows a file dialog, and chooses path in it; returns the name the
+        /// dialog proposed.
+        /// </summary>
+        public static string ChooseFile(System.Action open, string path)
+        {
+            string proposed = null;
+            InDialog(open, dialog =>
+            {
+                ComboBox name = dialog.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox));
+                proposed = name.Text;
+                name.Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+            return proposed;
         }
 
         public static string Cell(FormMainView main, int row)
