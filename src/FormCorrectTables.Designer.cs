@@ -47,6 +47,11 @@ namespace ConfiguratorDGSLight
             this.ColumnTempZ = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColumnCoeffZ = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColumnButtonCalculate = new System.Windows.Forms.DataGridViewButtonColumn();
+            this.ColumnConcZ = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ColumnButtonCalculateC = new System.Windows.Forms.DataGridViewButtonColumn();
+            this.ColumnConcC = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ColumnButtonCalculateL = new System.Windows.Forms.DataGridViewButtonColumn();
+            this.ColumnConcL = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.dgw_correct_c = new System.Windows.Forms.DataGridView();
             this.tabPage3 = new System.Windows.Forms.TabPage();
@@ -124,7 +129,8 @@ namespace ConfiguratorDGSLight
             this.dgw_correct_z.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.ColumnTempZ,
             this.ColumnCoeffZ,
-            this.ColumnButtonCalculate});
+            this.ColumnButtonCalculate,
+            this.ColumnConcZ});
             this.dgw_correct_z.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgw_correct_z.Location = new System.Drawing.Point(3, 3);
             this.dgw_correct_z.Name = "dgw_correct_z";
@@ -158,6 +164,22 @@ namespace ConfiguratorDGSLight
             this.ColumnButtonCalculate.Name = "ColumnButtonCalculate";
             this.ColumnButtonCalculate.ReadOnly = true;
             // 
+            // Столбцы 2 и 3 таблиц концентрации и линеаризации, столбец 3 таблицы нуля:
+            // действие и значение, которые заполняет updateTables
+            // 
+            this.ColumnConcZ.HeaderText = "Значение";
+            this.ColumnConcZ.Name = "ColumnConcZ";
+            this.ColumnButtonCalculateC.HeaderText = "Действие";
+            this.ColumnButtonCalculateC.Name = "ColumnButtonCalculateC";
+            this.ColumnButtonCalculateC.ReadOnly = true;
+            this.ColumnConcC.HeaderText = "Значение";
+            this.ColumnConcC.Name = "ColumnConcC";
+            this.ColumnButtonCalculateL.HeaderText = "Действие";
+            this.ColumnButtonCalculateL.Name = "ColumnButtonCalculateL";
+            this.ColumnButtonCalculateL.ReadOnly = true;
+            this.ColumnConcL.HeaderText = "Значение";
+            this.ColumnConcL.Name = "ColumnConcL";
+            // 
             // tabPage2
             // 
             this.tabPage2.Controls.Add(this.dgw_correct_c);
@@ -176,7 +198,9 @@ namespace ConfiguratorDGSLight
             this.dgw_correct_c.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgw_correct_c.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxColumn1,
-            this.dataGridViewTextBoxColumn2});
+            this.dataGridViewTextBoxColumn2,
+            this.ColumnButtonCalculateC,
+            this.ColumnConcC});
             this.dgw_correct_c.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgw_correct_c.Location = new System.Drawing.Point(3, 3);
             this.dgw_correct_c.Name = "dgw_correct_c";
@@ -204,7 +228,9 @@ namespace ConfiguratorDGSLight
             this.dgw_correct_l.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgw_correct_l.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxColumn3,
-            this.dataGridViewTextBoxColumn4});
+            this.dataGridViewTextBoxColumn4,
+            this.ColumnButtonCalculateL,
+            this.ColumnConcL});
             this.dgw_correct_l.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgw_correct_l.Location = new System.Drawing.Point(3, 3);
             this.dgw_correct_l.Name = "dgw_correct_l";
@@ -585,6 +611,11 @@ namespace ConfiguratorDGSLight
         private DataGridViewTextBoxColumn ColumnTempZ;
         private DataGridViewTextBoxColumn ColumnCoeffZ;
         private DataGridViewButtonColumn ColumnButtonCalculate;
+        private DataGridViewTextBoxColumn ColumnConcZ;
+        private DataGridViewButtonColumn ColumnButtonCalculateC;
+        private DataGridViewTextBoxColumn ColumnConcC;
+        private DataGridViewButtonColumn ColumnButtonCalculateL;
+        private DataGridViewTextBoxColumn ColumnConcL;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
     }
