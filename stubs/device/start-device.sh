@@ -14,6 +14,5 @@ socat pty,raw,echo=0,link="$port" pty,raw,echo=0,link="$device" &
 socat_pid=$!
 trap 'kill $socat_pid 2>/dev/null' EXIT
 while [ ! -e "$device" ] || [ ! -e "$port" ]; do sleep 0.1; done
-echo "Порт для программы: $port (адрес $address). Запуск программы:"
-echo "  LD_PRELOAD=$here/libptyioctl.so LANG=ru_RU.UTF-8 mono src/bin/Debug/net48/ConfiguratorDGSLight.exe"
+echo "Порт для программы: $port (адрес $address); запуск программы - команда из README.md"
 python3 "$here/dgs_device.py" "$device" "$registers" --address "$address"
