@@ -52,6 +52,22 @@ namespace ConfiguratorDGSLight.Tests
             });
         }
 
+        [Theory]
+        [InlineData(259, 1, false)]   // firmware 1.3.1: below 1.0572, no unit mode
+        [InlineData(1024, 0, false)]  // firmware 4.0: neither block
+        public void ParameterBlocksWrittenByFirmwareVersion(int version, int build, bool unitMode)
+        {
+            string registers = System.IO.File.ReadAllText(System.IO.Path.Combine(Device.Stubs, "dgs-current.txt"))
+                .Replace("input 259 517", "input 259 " + version).Replace("input 260 12", "input 260 " + build);
+            UI.WithDevice(false, (main, device) =>
+            {
+                UI.Reread(main, () => UI.Click(main, "btn_write_param_Click"));
+                Assert.Equal(200, device.Last(7));
+                Assert.Equal(version < 1024, device.Last(113) != null);
+                Assert.Equal(unitMode, device.Last(117) != null);
+            }, registers);
+        }
+
         [Fact]
         public void WriteSerialOnlyInServiceMode()
         {
