@@ -148,7 +148,6 @@ namespace ConfiguratorDGSLight
             {
                 Program.printLog("Ошибка обновления данных с сенсора: " + ex.Message, (int)Program.eLogMessageType.ERROR);
             }
-
         }              
 
         /// <summary>
