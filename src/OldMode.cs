@@ -52,8 +52,13 @@ namespace ConfiguratorDGSLight
             groupBox_imitate.Visible = !mod1;
             groupBox_calib.Visible = mod1;
             Text = mod1 ? "ДГС старой модификации 1" : "ДГС старой модификации 2";
-            if (exchange("Чтение", mb => mod1 ? device.ReadMod1_OLD_All(mb) && device.ReadMod1_OLD_Dyn(mb)
-                                               : (device.test_mod2_230(mb) || true) && device.ReadMod2_OLD_All(mb)))
+            if (exchange("Чтение", mb =>
+            {
+                if (mod1) return device.ReadMod1_OLD_All(mb) && device.ReadMod1_OLD_Dyn(mb);
+                // Раскладка второй модификации (mode_2_230) определяется перед чтением
+                device.test_mod2_230(mb);
+                return device.ReadMod2_OLD_All(mb);
+            }))
                 showDevice();
         }
 
