@@ -531,17 +531,23 @@ namespace ConfiguratorDGSLight
         }
 
         /// <summary>
+        /// Creating and running Excel instance, through COM by its class id
+        /// </summary>
+        private static Excel._Application startExcel()
+        {
+            return (Excel.Application)Activator.CreateInstance(
+                System.Type.GetTypeFromCLSID(
+                new Guid("00024500-0000-0000-C000-000000000046")));
+        }
+
+        /// <summary>
         /// Excel is started through COM by its class id. The three tables go side by side starting
         /// in columns A, D and G: a title in row 1, headers in row 2, data from row 3. Decimal
         /// commas are replaced by dots before writing.
         /// </summary>
         private void ExportToExcel()
         {
-            // Creating and running Excel instance
-            Excel._Application ExcelApp =
-                (Excel.Application)Activator.CreateInstance(
-                System.Type.GetTypeFromCLSID(
-                new Guid("00024500-0000-0000-C000-000000000046")));
+            Excel._Application ExcelApp = startExcel();
             // Adding new workbook
             Excel._Workbook ExcelWorkBook = ExcelApp.Workbooks.Add(System.Reflection.Missing.Value);
             Excel._Worksheet ExcelWorkSheet = null;
@@ -663,10 +669,7 @@ namespace ConfiguratorDGSLight
             dlg.Filter = "Excel files (*.xlsx)|*.xlsx|All files (*.*)|*.*";
             if (dlg.ShowDialog() != DialogResult.OK)
                 return;
-            Excel._Application ExcelApp =
-                (Excel.Application)Activator.CreateInstance(
-                System.Type.GetTypeFromCLSID(
-                new Guid("00024500-0000-0000-C000-000000000046")));
+            Excel._Application ExcelApp = startExcel();
             Excel._Workbook ExcelWorkBook = ExcelApp.Workbooks.Open(dlg.FileName);
             try
             {
