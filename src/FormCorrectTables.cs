@@ -399,7 +399,7 @@ namespace ConfiguratorDGSLight
         private short calculateCoeff_C(short adc_hi, short adc_lo, short adc_current, UInt16[] coeff_z, short iTemp)
         {
             short coeff_b = calculateCoeff_B(iTemp, coeff_z);
-            return (short)((adc_current - adc_lo - coeff_b) / (adc_hi - adc_lo) * 1000);
+            return (short)Math.Round((adc_current - adc_lo - coeff_b) * 1000.0 / (adc_hi - adc_lo));
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace ConfiguratorDGSLight
                 else
                 {
                     //x1,x2,y1,y2,xX
-                    return (short)calc2Point(temp_z.ElementAt(search_index - 1).Value, temp_z.ElementAt(search_index - 1).Key, temp_z.ElementAt(search_index + 1).Value, temp_z.ElementAt(search_index + 1).Key, iTemp);
+                    return (short)calc2Point(temp_z.ElementAt(search_index + 1).Key, temp_z.ElementAt(search_index - 1).Key, temp_z.ElementAt(search_index + 1).Value, temp_z.ElementAt(search_index - 1).Value, iTemp);
                 }
             }
         }
@@ -660,8 +660,8 @@ namespace ConfiguratorDGSLight
         }
 
         /// <summary>
-        /// The inverse of ExportToExcel: the three tables are read back from columns A, D and G,
-        /// data from row 3, and the decimal dots turned back into commas.
+        /// The inverse of ExportToExcel: the two data columns of each table are read back from
+        /// columns A, D and G, data from row 3, and the decimal dots turned back into commas.
         /// </summary>
         private void ImportFromExcel()
         {
@@ -680,7 +680,7 @@ namespace ConfiguratorDGSLight
                 {
                     for (int i = 0; i < grids[g].Rows.Count; i++)
                     {
-                        for (int j = 0; j < grids[g].Columns.Count; j++)
+                        for (int j = 0; j < 2; j++)
                         {
                             object value = ((Excel.Range)ExcelWorkSheet.Cells[i + 3, j + columns[g]]).Value2;
                             grids[g].Rows[i].Cells[j].Value = value == null ? "" : value.ToString().Replace(".", ",");
@@ -1087,7 +1087,7 @@ namespace ConfiguratorDGSLight
                 try
                 {
                     short iTemp = Int16.Parse(dgw_correct_c.Rows[e.RowIndex].Cells[3].Value.ToString());
-                    dgw_correct_c.Rows[e.RowIndex].Cells[1].Value = calculateCoeff_C(iTemp, (short)Program.hSensor.ADC_Lo, (short)Program.hSensor.U_Sens, Program.hDgsConfig.CorrectTable_TempZero, (short)Program.hSensor.Temp) / 1000;
+                    dgw_correct_c.Rows[e.RowIndex].Cells[1].Value = (calculateCoeff_C(iTemp, (short)Program.hSensor.ADC_Lo, (short)Program.hSensor.U_Sens, Program.hDgsConfig.CorrectTable_TempZero, (short)Program.hSensor.Temp) / 1000.0f).ToString("F3");
                 }
                 catch (Exception exc)
                 {

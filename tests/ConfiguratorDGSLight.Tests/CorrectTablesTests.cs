@@ -68,9 +68,13 @@ namespace ConfiguratorDGSLight.Tests
                 Assert.Equal("24,0", zero.Rows[1].Cells[0].Value);
 
                 var conc = Grid(tables, "dgw_correct_c");
-                conc.Rows[0].Cells[3].Value = "800";
+                // (1500 - 100 - b) / (1200 - 100), b = -1 between 20,0/-3 and 40,0/10 at 24,0
+                conc.Rows[0].Cells[3].Value = "1200";
                 UI.Call(tables, "dgw_correct_c_CellContentClick", conc, new DataGridViewCellEventArgs(2, 0));
-                Assert.Equal("1", conc.Rows[0].Cells[1].Value.ToString());
+                Assert.Equal("1,274", conc.Rows[0].Cells[1].Value);
+                UI.Get<TabControl>(tables, "tabControl").SelectedIndex = 1;
+                Write(tables, "tb_write_Click");
+                Assert.Equal(1274, device.Last(65));
             });
         }
 
