@@ -176,6 +176,7 @@ namespace ConfiguratorDGSLight.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
+                if (waiting > 0) return;
                 foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
                     if (form.Modal) { shown.Add(form.Text); form.Close(); }
             };
@@ -184,6 +185,9 @@ namespace ConfiguratorDGSLight.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
+        /// <summary>InDialog calls still waiting for their dialog, which CloseDialogs leaves to them.</summary>
+        static int waiting;
+
         /// <summary>
         /// Runs open, which shows a modal dialog, and script inside the dialog's message loop;
         /// then the dialog is closed and open returns.
@@ -191,6 +195,7 @@ namespace ConfiguratorDGSLight.Tests
         public static void InDialog(System.Action open, System.Action<Form> script)
         {
             Exception error = null;
+            bool found = false;
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -198,12 +203,16 @@ namespace ConfiguratorDGSLight.Tests
                 Form dialog = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.Modal);
                 if (dialog == null) return;
                 timer.Stop();
+                found = true;
+                waiting--;
                 try { script(dialog); }
                 catch (Exception ex) { error = ex; }
                 dialog.Close();
             };
+            waiting++;
             timer.Start();
             open();
+            if (!found) waiting--;
             timer.Dispose();
             if (error != null) throw new Exception("in the dialog", error);
         }
