@@ -195,7 +195,6 @@ namespace ConfiguratorDGSLight.Tests
         public static void InDialog(System.Action open, System.Action<Form> script)
         {
             Exception error = null;
-            bool found = false;
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -203,7 +202,6 @@ namespace ConfiguratorDGSLight.Tests
                 Form dialog = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault(f => f.Modal);
                 if (dialog == null) return;
                 timer.Stop();
-                found = true;
                 waiting--;
                 try { script(dialog); }
                 catch (Exception ex) { error = ex; }
@@ -212,7 +210,7 @@ namespace ConfiguratorDGSLight.Tests
             waiting++;
             timer.Start();
             open();
-            if (!found) waiting--;
+            if (timer.Enabled) waiting--;
             timer.Dispose();
             if (error != null) throw new Exception("in the dialog", error);
         }
