@@ -409,7 +409,7 @@ namespace ConfiguratorDGSLight
             config.Config_KoeffScale = (ushort)(Lite_numericUpDown_scale_coeff.Value * 100);
             config.Config_Iout_Init = (ushort)(Lite_numericUpDown_I_init.Value * 100);
             config.Config_Iout_Service = (ushort)(Lite_numericUpDown_I_service.Value * 100);
-            config.Config_Iout_Measure = (ushort)(Program.hDgsConfig.Config_Iout_Measure * 100);
+            config.Config_Iout_Measure = Program.hDgsConfig.Config_Iout_Measure;
             config.Config_Calib_Mode = Program.hDgsConfig.Config_Calib_Mode;
             // This uses the same scale choice as the display, so the value written back matches
             // the value read.

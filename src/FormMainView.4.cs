@@ -341,7 +341,7 @@ namespace ConfiguratorDGSLight
                                     // give 123.
                                     Program.hDgsConfig.Config_Calib_Conc = (UInt16)(VALUE_CALIB * (UInt16)Math.Pow(10, (Program.hDgsConfig.Config_Settings & 0x300) >> 8));
                                 }
-                                else Program.hDgsConfig.Config_Calib_Conc = (UInt16)(Math.Round(VALUE_CALIB, (Program.hDgsConfig.Config_Settings & 0x300) >> 8) * k);
+                                else Program.hDgsConfig.Config_Calib_Conc = (UInt16)Math.Round(Math.Round(VALUE_CALIB, (Program.hDgsConfig.Config_Settings & 0x300) >> 8) * k);
                                 try
                                 {
                                     ModbusOperations.writeCodeToDevice(13, Program.hDgsConfig.Config_Calib_Conc);
@@ -546,7 +546,7 @@ namespace ConfiguratorDGSLight
                             ModbusOperations.writeCodeToDevice(17, UInt16.Parse(HWver));
                             Thread.Sleep(400);
                             ModbusOperations.writeCodeToDevice(12, 44030);
-                            Program.printLog("Запись аппаратной версии датчика завершена", 0);
+                            backWork.ReportProgress((int)eCodeReport.Message, "Запись аппаратной версии датчика завершена");
                             CURRENT_ACTION = eAction.READ_HW;
                             continue;
 

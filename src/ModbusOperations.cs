@@ -160,6 +160,7 @@ namespace ConfiguratorDGSLight
                         {
                             throw;
                         }
+                        return;
                     }
 
                     // The port is closed here and reopened for the optional registers below. A

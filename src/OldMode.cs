@@ -30,6 +30,7 @@ namespace ConfiguratorDGSLight
             My_modbus.my_modbus mb = Program.fWindow_Main.mb;
             Utils.loadComSettings();
             bool result = false;
+            string status;
             if (Program.fWindow_Main.openOldModePort())
             {
                 try
@@ -38,10 +39,12 @@ namespace ConfiguratorDGSLight
                 }
                 finally
                 {
+                    status = mb.modbusStatus;
                     mb.Close();
                 }
             }
-            label_status.Text = sAction + (result ? ": выполнено" : ": нет ответа от прибора (" + mb.modbusStatus + ")");
+            else status = mb.modbusStatus;
+            label_status.Text = sAction + (result ? ": выполнено" : ": нет ответа от прибора (" + status + ")");
             Program.printLog(label_status.Text, result ? (int)Program.eLogMessageType.NORMAL : (int)Program.eLogMessageType.ERROR);
             return result;
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ConfiguratorDGSLight;
 using Xunit;
@@ -8,11 +9,11 @@ namespace ConfiguratorDGSLight.Tests
     /// <summary>The calibration dialog driving the main window's worker against the stand-in.</summary>
     public class CalibrationTests
     {
-        static void Calibrate(bool service, System.Action<FormMainView, Device, FormCalibrate> steps)
+        static void Calibrate(bool service, System.Action<FormMainView, Device, FormCalibrate> steps, string registers = "dgs-current.txt")
         {
             UI.WithDevice(service, (main, device) =>
                 UI.Reread(main, () => UI.InDialog(() => UI.Click(main, "tb_calibrate_Click"),
-                    dialog => steps(main, device, (FormCalibrate)dialog))));
+                    dialog => steps(main, device, (FormCalibrate)dialog))), registers);
         }
 
         static void Press(FormCalibrate dialog, string button, string enabledAfter)
@@ -60,17 +61,19 @@ namespace ConfiguratorDGSLight.Tests
         }
 
         [Fact]
-        public void ConcentrationCalibration()
+        public void ConcentrationCalibrationAtDiscreteness2()
         {
+            string registers = System.IO.File.ReadAllText(System.IO.Path.Combine(Device.Stubs, "dgs-current.txt"))
+                .Replace("holding 4 304", "holding 4 560").Replace("input 351 259", "input 351 515");
             Calibrate(false, (main, device, dialog) =>
             {
-                UI.Get<NumericUpDown>(dialog, "num_conc").Value = 12.5m;
+                UI.Get<NumericUpDown>(dialog, "num_conc").Value = 2.3m;
                 Press(dialog, "btn_conc_start", "btn_conc_stop");
                 Press(dialog, "btn_conc_stop", "btn_conc_start");
-                Assert.Equal(125, device.Last(13));
+                Assert.Equal(230, device.Last(13));
                 Assert.Equal(new List<int> { 25796, 29332, 0 }, device.Writes(12));
                 Assert.Equal("Калибровка концентрации завершена", dialog.label_status.Text);
-            });
+            }, registers);
         }
 
         [Fact]
@@ -93,10 +96,12 @@ namespace ConfiguratorDGSLight.Tests
                 UI.Get<CheckBox>(dialog, "chk_broadcast").Checked = true;
                 Press(dialog, "btn_zero_start", "btn_zero_stop");
                 Assert.Equal(0, Program.MODBUS_ADDRESS);
+                Assert.True(UI.Pump(() => device.Log().Count(l => l.StartsWith("addr 0 fc 4")) >= 3));
                 Press(dialog, "btn_zero_stop", "btn_zero_start");
                 Assert.Equal(new List<int> { 6237, 29332, 0 }, device.Writes(12, slave: 0));
                 Assert.Empty(device.Writes(12));
                 Assert.Equal(1, Program.MODBUS_ADDRESS);
+                Assert.DoesNotContain("Произошла ошибка", main.textBox_logs.Text);
             });
         }
     }

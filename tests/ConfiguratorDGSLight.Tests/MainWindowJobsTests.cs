@@ -48,6 +48,7 @@ namespace ConfiguratorDGSLight.Tests
                 Assert.Equal(33168, device.Last(8));
                 Assert.Equal(900, device.Last(113));
                 Assert.Equal(256, device.Last(117));
+                Assert.Equal(new List<int> { 404 }, device.Writes(17));
                 Assert.Equal(30, UI.Get<NumericUpDown>(main, "Lite_numericUpDown_limit1").Value);
             });
         }
