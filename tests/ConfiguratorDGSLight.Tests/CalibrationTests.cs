@@ -67,10 +67,10 @@ namespace ConfiguratorDGSLight.Tests
                 .Replace("holding 4 304", "holding 4 560").Replace("input 351 259", "input 351 515");
             Calibrate(false, (main, device, dialog) =>
             {
-                UI.Get<NumericUpDown>(dialog, "num_conc").Value = 2.3m;
+                UI.Get<NumericUpDown>(dialog, "num_conc").Value = 1.15m;
                 Press(dialog, "btn_conc_start", "btn_conc_stop");
                 Press(dialog, "btn_conc_stop", "btn_conc_start");
-                Assert.Equal(230, device.Last(13));
+                Assert.Equal(115, device.Last(13));
                 Assert.Equal(new List<int> { 25796, 29332, 0 }, device.Writes(12));
                 Assert.Equal("Калибровка концентрации завершена", dialog.label_status.Text);
             }, registers);
