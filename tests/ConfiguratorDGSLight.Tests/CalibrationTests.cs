@@ -63,7 +63,7 @@ namespace ConfiguratorDGSLight.Tests
         [Fact]
         public void ConcentrationCalibrationAtDiscreteness2()
         {
-            string registers = System.IO.File.ReadAllText(System.IO.Path.Combine(Device.Stubs, "dgs-current.txt"))
+            string registers = Device.Current
                 .Replace("holding 4 304", "holding 4 560").Replace("input 351 259", "input 351 515");
             Calibrate(false, (main, device, dialog) =>
             {

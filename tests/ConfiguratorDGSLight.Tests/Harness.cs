@@ -21,6 +21,9 @@ namespace ConfiguratorDGSLight.Tests
     {
         public const string PORT = "/dev/ttyS8";
         public static readonly string Stubs = Path.Combine(Root(), "stubs", "device");
+
+        /// <summary>The text of the current-layout register file, for a test to change a few registers in.</summary>
+        public static string Current => File.ReadAllText(Path.Combine(Stubs, "dgs-current.txt"));
         private readonly Process socat, slave;
         private readonly string log = Path.GetTempFileName();
 

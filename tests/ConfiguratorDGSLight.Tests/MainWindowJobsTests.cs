@@ -58,7 +58,7 @@ namespace ConfiguratorDGSLight.Tests
         [InlineData(1024, 0, false)]  // firmware 4.0: neither block
         public void ParameterBlocksWrittenByFirmwareVersion(int version, int build, bool unitMode)
         {
-            string registers = System.IO.File.ReadAllText(System.IO.Path.Combine(Device.Stubs, "dgs-current.txt"))
+            string registers = Device.Current
                 .Replace("input 259 517", "input 259 " + version).Replace("input 260 12", "input 260 " + build);
             UI.WithDevice(false, (main, device) =>
             {

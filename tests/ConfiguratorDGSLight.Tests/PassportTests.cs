@@ -63,7 +63,7 @@ namespace ConfiguratorDGSLight.Tests
         public void PassportWrittenIntoAnotherDevice()
         {
             string path = SavePassport();
-            string other = File.ReadAllText(Path.Combine(Device.Stubs, "dgs-current.txt"))
+            string other = Device.Current
                 .Replace("holding 7 200", "holding 7 100").Replace("holding 11 30", "holding 11 60");
             UI.WithDevice(false, (main, device) =>
             {

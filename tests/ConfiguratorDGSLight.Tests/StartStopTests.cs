@@ -1,4 +1,3 @@
-using System.IO;
 using ConfiguratorDGSLight;
 using Xunit;
 
@@ -9,7 +8,7 @@ namespace ConfiguratorDGSLight.Tests
         [Fact]
         public void StartShowsTheDeviceValuesAndStopDisconnects()
         {
-            string registers = File.ReadAllText(Path.Combine(Device.Stubs, "dgs-current.txt"))
+            string registers = Device.Current
                 .Replace("input 258 12345", "input 258 54321").Replace("input 259 517", "input 259 772").Replace("holding 7 200", "holding 7 250");
             using (new Device(registers))
             {
