@@ -183,7 +183,7 @@ namespace ConfiguratorDGSLight
         /// <returns>true еслы успешно</returns>
         public bool ReadMod2_OLD_All(My_modbus.my_modbus mb)
         {
-            // Filled by SendFc3 with 12 (older layout) or 16 (newer layout) registers. The choice
+            // Filled by SendFc3 with 13 (older layout) or 16 (newer layout) registers. The choice
             // depends on mode_2_230, which is set by test_mod2_230.
             Int16[] datain = new Int16[20];
             // Cleared first and set again only after every step succeeds, so any failure or
@@ -193,7 +193,7 @@ namespace ConfiguratorDGSLight
             {
                 if (!mode_2_230)
                 {
-                    if (!mb.SendFc3(Program.MODBUS_ADDRESS, 0, 0x000C, ref datain, 3, "AllVal"))  return false;
+                    if (!mb.SendFc3(Program.MODBUS_ADDRESS, 0, 0x000D, ref datain, 3, "AllVal"))  return false;
 
                     DState = datain[1];
                     State = State_text(datain[1], Mod2_OLD_State, Mod2_OLD_State.Length);
@@ -354,7 +354,8 @@ namespace ConfiguratorDGSLight
         public bool test_mod2_230(My_modbus.my_modbus mb) // Определение преобразователя
         {
             Int16[] datain = new Int16[2];
-            mb.SendFc3(Program.MODBUS_ADDRESS, 3, 1, ref datain, 3, "");
+            // Without an answer false is returned and the layout found before stays.
+            if (!mb.SendFc3(Program.MODBUS_ADDRESS, 3, 1, ref datain, 3, "")) return false;
             // In the newer layout register 3 holds the gas code (0..4); in the older one it holds
             // temperature in hundredths of a degree. A value below 100 is therefore taken as the
             // newer layout.

@@ -362,9 +362,9 @@ namespace ConfiguratorDGSLight
                 label_gas_unit_7.Text = dataGridView_inputs.Rows[4].Cells[1].Value.ToString();
                 label_gas_unit_8.Text = dataGridView_inputs.Rows[4].Cells[1].Value.ToString();                        
             }
-            catch (Exception)
+            catch (Exception ex)
             { 
-
+                MessageBox.Show("Невозможно отобразить выбранную конфигурацю. " + ex.Message);
             }
         }
 
@@ -554,7 +554,7 @@ namespace ConfiguratorDGSLight
                 {
                     // Обновить таблицы
                     updateTableHold();
-                    // updateTableHold swallows its own errors, so a bad hold value does not stop
+                    // updateTableHold shows its own errors, so a bad hold value does not stop
                     // these calls. After a failed load they redraw the previously loaded Passport.
                     updateTableInput();                    
                     updateOperSensorValues();
@@ -565,6 +565,7 @@ namespace ConfiguratorDGSLight
                     MessageBox.Show("Невозможно отобразить выбранную конфигурацю. " + exc.Message + exc.StackTrace);
                 }
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -651,7 +652,10 @@ namespace ConfiguratorDGSLight
             // every case.
             btn_open.Enabled = true;
             // Вывести записи
-            MessageBox.Show("Конфигурация успешно записана", "Выполнено", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (e.Error != null)
+                MessageBox.Show("Ошибка записи конфигурации: " + e.Error.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Конфигурация успешно записана", "Выполнено", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         /// <summary>
@@ -776,6 +780,7 @@ namespace ConfiguratorDGSLight
             this.tbox_path.BorderStyle = BorderStyle.FixedSingle;
             this.tbox_path.Location = new Point(12, 10);
             this.tbox_path.Multiline = true;
+            this.tbox_path.ReadOnly = true;
             this.tbox_path.Name = "tbox_path";
             this.tbox_path.Size = new Size(691, 30);
             this.tbox_path.TabIndex = 0;

@@ -244,7 +244,7 @@ namespace ConfiguratorDGSLight
                 for (int i = 0; i < Program.hDgsConfig.CorrectTable_TempConc.Length; i += 2)
                 {
                     dgw_correct_c.Rows.Add(
-                        ((double)Program.hDgsConfig.CorrectTable_TempConc[i] / (double)10).ToString("F1"),
+                        ((double)US_to_SH(Program.hDgsConfig.CorrectTable_TempConc[i]) / (double)10).ToString("F1"),
                         (US_to_SH(Program.hDgsConfig.CorrectTable_TempConc[i + 1]) / 1000.0f).ToString("F3"),
                         "<< Рассчитать",
                         (0.0f).ToString("F" + ((Program.hDgsConfig.Config_Settings >> 8) & 0x03))
@@ -254,7 +254,7 @@ namespace ConfiguratorDGSLight
                 for (int i = 0; i < Program.hDgsConfig.CorrectTable_TempZero.Length; i += 2)
                 {
                     dgw_correct_z.Rows.Add(
-                        ((double)Program.hDgsConfig.CorrectTable_TempZero[i] / (double)10).ToString("F1"),
+                        ((double)US_to_SH(Program.hDgsConfig.CorrectTable_TempZero[i]) / (double)10).ToString("F1"),
                         US_to_SH(Program.hDgsConfig.CorrectTable_TempZero[i + 1]),
                         "<< Рассчитать",
                         (0.0f).ToString("F" + ((Program.hDgsConfig.Config_Settings >> 8) & 0x03))
@@ -286,8 +286,9 @@ namespace ConfiguratorDGSLight
                 // hold at least 8 rows, or indexing throws.
                 dgw_correct_z.Rows[i].Cells[0].Style.BackColor = Color.Orange;
                 // Temperature is stored in tenths of a degree and truncated by the cast: "25.37"
-                // becomes 253. float.Parse uses the current culture's decimal separator.
-                table[i * 2] = (short)(float.Parse(dgw_correct_z.Rows[i].Cells[0].Value.ToString()) * 10f);
+                // becomes 253. A comma or a point is taken as the decimal separator, as in the
+                // edit check.
+                table[i * 2] = (short)(float.Parse(dgw_correct_z.Rows[i].Cells[0].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US")) * 10f);
                 dgw_correct_z.Rows[i].Cells[0].Style.BackColor = Color.LightGreen;
                 dgw_correct_z.Rows[i].Cells[1].Style.BackColor = Color.Orange;
                 table[i * 2 + 1] = short.Parse(dgw_correct_z.Rows[i].Cells[1].Value.ToString());
@@ -305,12 +306,12 @@ namespace ConfiguratorDGSLight
             for (int i = 0; i < 8; i++)
             {
                 dgw_correct_c.Rows[i].Cells[0].Style.BackColor = Color.Orange;
-                table[i * 2] = (short)(float.Parse(dgw_correct_c.Rows[i].Cells[0].Value.ToString()) * 10f);
+                table[i * 2] = (short)(float.Parse(dgw_correct_c.Rows[i].Cells[0].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US")) * 10f);
                 dgw_correct_c.Rows[i].Cells[0].Style.BackColor = Color.LightGreen;
                 dgw_correct_c.Rows[i].Cells[1].Style.BackColor = Color.Orange;
                 // The concentration coefficient is stored in thousandths: "1.25" becomes 1250.
                 // This is the inverse of the /1000 and "F3" display in updateTables.
-                table[i * 2 + 1] = (short)(float.Parse(dgw_correct_c.Rows[i].Cells[1].Value.ToString()) * 1000f);
+                table[i * 2 + 1] = (short)(float.Parse(dgw_correct_c.Rows[i].Cells[1].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US")) * 1000f);
                 dgw_correct_c.Rows[i].Cells[1].Style.BackColor = Color.LightGreen;
             }
             return table;
@@ -338,10 +339,10 @@ namespace ConfiguratorDGSLight
                 // Values are scaled back up by the same multiplier that updateTables divides by.
                 // With multiplier 100, "12.34" becomes 1234. The grid needs at least 16 rows,
                 // giving 32 words.
-                table[i * 2] = (short)(float.Parse(dgw_correct_l.Rows[i].Cells[0].Value.ToString()) * y_limit);
+                table[i * 2] = (short)(float.Parse(dgw_correct_l.Rows[i].Cells[0].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US")) * y_limit);
                 dgw_correct_l.Rows[i].Cells[0].Style.BackColor = Color.LightGreen;
                 dgw_correct_l.Rows[i].Cells[1].Style.BackColor = Color.Orange;
-                table[i * 2 + 1] = (short)(float.Parse(dgw_correct_l.Rows[i].Cells[1].Value.ToString()) * y_limit);
+                table[i * 2 + 1] = (short)(float.Parse(dgw_correct_l.Rows[i].Cells[1].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US")) * y_limit);
                 dgw_correct_l.Rows[i].Cells[1].Style.BackColor = Color.LightGreen;
             }
             return table;
@@ -709,11 +710,12 @@ namespace ConfiguratorDGSLight
             int error_counter = 0;
             // Wait for FSM reload
             Thread.Sleep(500);
-            // The worker runs until _action becomes NONE, and setting NONE from any thread stops
-            // it after the current step. READ_TABLES hands over to READ_INPUT. READ_INPUT keeps
-            // polling every 100 ms until some other action is set. Every write action ends by
-            // setting READ_TABLES, so the grids always show values read back from the device.
-            while (_action != eAction.NONE)
+            // The worker runs until _action becomes NONE or closing the form cancels it; the
+            // cancel stops it after the current step even if that step sets a new action.
+            // READ_TABLES hands over to READ_INPUT. READ_INPUT keeps polling every 100 ms until
+            // some other action is set. Every write action ends by setting READ_TABLES, so the
+            // grids always show values read back from the device.
+            while (_action != eAction.NONE && !bworker.CancellationPending)
             {
                 try //-V;003
                 {
@@ -1008,6 +1010,7 @@ namespace ConfiguratorDGSLight
         {
             // Останавливаем BW
             _action = eAction.NONE;
+            bworker.CancelAsync();
             timer_plot_update.Stop();
             Thread.Sleep(200);
 
@@ -1086,7 +1089,7 @@ namespace ConfiguratorDGSLight
                     return;
                 try
                 {
-                    short iTemp = Int16.Parse(dgw_correct_c.Rows[e.RowIndex].Cells[3].Value.ToString());
+                    short iTemp = (short)double.Parse(dgw_correct_c.Rows[e.RowIndex].Cells[3].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US"));
                     dgw_correct_c.Rows[e.RowIndex].Cells[1].Value = (calculateCoeff_C(iTemp, (short)Program.hSensor.ADC_Lo, (short)Program.hSensor.U_Sens, Program.hDgsConfig.CorrectTable_TempZero, (short)Program.hSensor.Temp) / 1000.0f).ToString("F3");
                 }
                 catch (Exception exc)

@@ -59,8 +59,8 @@ namespace ConfiguratorDGSLight
                 // The high byte of Input_Version_Software is the major version and the low byte is
                 // the minor. For example, 0x0205 with build 12 gives "2.5.12".
                 String str = BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[1].ToString() + "." + BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[0].ToString() + "." + Program.hDgsConfig.Input_Version_Build.ToString();
-                // k packs major + minor/100 + build/10000, so firmware 1.5.72 gives exactly
-                // 1.0572, the lower bound for the unit group below. It stays ordered only while
+                // k packs major + minor/100 + build/10000, so firmware 1.5.72 gives 1.0572 as a
+                // float, the lower bound for the unit group below. It stays ordered only while
                 // minor and build are under 100.
                 float k = (float)(BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[1] + BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[0] * 0.01
                     + Program.hDgsConfig.Input_Version_Build * 0.0001);
@@ -72,7 +72,7 @@ namespace ConfiguratorDGSLight
                     // set.
                     groupBox_mod2.Visible = FLAG_ZENTARIA_USER && mod2;
                 }
-                if (k >= 1.0572 && k < 4.0)
+                if (k >= 1.0572f && k < 4.0)
                 {
                     groupBox_Unit.Visible = true;
                 }

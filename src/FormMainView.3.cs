@@ -149,9 +149,9 @@ namespace ConfiguratorDGSLight
                 }
                 else
                 {
-                    // In mod2 the stored stop-bit code is the combo index plus one. writeConfig
-                    // adds the one back, so both sides must change together.
-                    COM_comboBox_sbits.SelectedIndex = ((reg & 0x40) >> 6) - 1;
+                    // In mod2 the stored stop-bit code in bits 6-7 is the combo index plus one.
+                    // writeConfig adds the one back, so both sides must change together.
+                    COM_comboBox_sbits.SelectedIndex = ((reg & 0xC0) >> 6) - 1;
                 }
                 COM_comboBox_portspeed.SelectedIndex = (reg & 0x0F);
                 COM_numericUpDown_modbus_address.Value = (decimal)BitOperations.ShortToBytes(Program.hDgsConfig.Config_RS_AddressAndSpeed)[0];
@@ -423,8 +423,13 @@ namespace ConfiguratorDGSLight
             int diskret = (int)Math.Pow(10.0, Program.hDgsConfig.Config_Unit_Mode >> 8);
             // Диапазон измерений
             config.Config_RangeMeasure = (int)(numUD_Range_mass_unit.Value * diskret);
-            // Серийный номер
-            uint sn = uint.Parse(Lite_textBox_serial.Text);
+            // Серийный номер; нечисловой текст не записывается, остается считанный с прибора
+            uint sn;
+            if (!uint.TryParse(Lite_textBox_serial.Text, out sn))
+            {
+                sn = (uint)BitOperations.ShortsToInteger(Program.hDgsConfig.Config_Serial_Hi, Program.hDgsConfig.Config_Serial_Lo);
+                Program.printLog("Некорректный серийный номер: " + Lite_textBox_serial.Text, (int)Program.eLogMessageType.ERROR);
+            }
             // Element 0 of IntegerToShorts is the low word and element 1 the high word.
             // UpdateConfigVals joins them as (Hi, Lo).
             config.Config_Serial_Lo = BitOperations.IntegerToShorts((int)sn)[0];

@@ -540,9 +540,8 @@ namespace ConfiguratorDGSLight
                             continue;
 
                         case eAction.WRITE_HW:
-                            // HWver is the text from tbHWdat with commas removed. Empty or
-                            // non-numeric text, or a value above 65535, makes UInt16.Parse throw,
-                            // and WRITE_HW is then retried every pass.
+                            // HWver is the text from tbHWdat with commas removed, which
+                            // button1_Click_1 lets through only as a number up to 65535.
                             ModbusOperations.writeCodeToDevice(17, UInt16.Parse(HWver));
                             Thread.Sleep(400);
                             ModbusOperations.writeCodeToDevice(12, 44030);
@@ -909,6 +908,12 @@ namespace ConfiguratorDGSLight
                 // Dropping commas turns an entry such as "1,05" into "105" before it is parsed as
                 // an integer.
                 HWver = tbHWdat.Text.Replace(",", "");
+                ushort hw;
+                if (!UInt16.TryParse(HWver, out hw))
+                {
+                    Program.printLog("Некорректная аппаратная версия: " + tbHWdat.Text, (int)Program.eLogMessageType.ERROR);
+                    return;
+                }
                 CURRENT_ACTION = eAction.WRITE_HW;
                 tbHWdat.Visible = false;
                 button1.Visible = false;
@@ -1067,12 +1072,9 @@ namespace ConfiguratorDGSLight
                             temp |= (short)(j<<4);
                             break;
                         }
-                        // The stop-bit checks sit inside the parity loop, so they apply only when
-                        // velvemex_array_parity is not empty. Repeating them sets the same bits
-                        // again.
-                        if (mb.sp.StopBits == System.IO.Ports.StopBits.One) temp|=1 << 6;
-                        if (mb.sp.StopBits == System.IO.Ports.StopBits.Two) temp|=1 << 7;
                     }
+                if (mb.sp.StopBits == System.IO.Ports.StopBits.One) temp|=1 << 6;
+                if (mb.sp.StopBits == System.IO.Ports.StopBits.Two) temp|=1 << 7;
          return temp;
         
         }

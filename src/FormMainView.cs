@@ -347,18 +347,17 @@ namespace ConfiguratorDGSLight
         private void parseVersion()
         {
             string ver_num_to_control;
-            // Byte [1] of the version word goes before the comma and byte [0] after it, with the
-            // build appended straight on as text. Bytes are written without leading zeros. With
-            // byte[1]=1, byte[0]=4 and build 180 the string is "1,4180", which reads as 1.418.
-            ver_num_to_control = BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[1] + "," +
-                     BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[0] + Program.hDgsConfig.Input_Version_Build;
+            // Byte [1] of the version word goes before the culture's decimal separator and byte [0]
+            // after it as two digits, with the build appended as three digits. With byte[1]=1,
+            // byte[0]=4 and build 180 the string is "1,04180", which reads as 1.0418.
+            ver_num_to_control = BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[1] + System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator +
+                     BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[0].ToString("D2") + Program.hDgsConfig.Input_Version_Build.ToString("D3");
             double ver_num = 0;
 
 
             try
             {
-                // double.Parse uses the current culture, so the comma counts as a decimal point
-                // only where that culture's separator is a comma.
+                // double.Parse uses the current culture, whose separator is the one put in above.
                 ver_num = double.Parse(ver_num_to_control);
                 // Above 6, bits 4, 3, 2 and 0 are all passed 1 and the finer thresholds below are
                 // never checked.

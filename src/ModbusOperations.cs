@@ -16,8 +16,7 @@ namespace ConfiguratorDGSLight
     {
         /// <summary>
         /// One buffer is shared by every method in this class, so calls must not overlap. When a
-        /// broadcast read fails and the error is swallowed, the buffer still holds whatever the
-        /// previous call left in it.
+        /// broadcast read fails and the error is swallowed, nothing is copied from it.
         /// </summary>
         private static ushort[] aReadedRegs;
         public const byte BROADCAST_ADDRESS = 0x00;
@@ -40,12 +39,13 @@ namespace ConfiguratorDGSLight
                     catch (System.Exception exc)
                     {
                         // A Modbus broadcast request gets no reply, so with address 0 a failed
-                        // read is ignored. The copies below then use the buffer from the previous
-                        // call. For any other address the error goes to the caller.
+                        // read is ignored and the values stay as they were. For any other address
+                        // the error goes to the caller.
                         if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                         {
                             throw;
                         }
+                        return;
                     }
 
                     sCurrentValues.Config_ID = aReadedRegs[0];
@@ -902,7 +902,7 @@ namespace ConfiguratorDGSLight
 
                 // Register 117 (Config_Unit_Mode) is written only from 1.0572 up to, but not
                 // including, 4.00. Below 1.0572 only the 113..116 block goes out.
-                if (version >= 1.0572 && version < 4.00)
+                if (version >= 1.0572f && version < 4.00)
                 {
 
                     aReadedRegs = new ushort[1];

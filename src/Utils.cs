@@ -339,7 +339,7 @@ namespace ConfiguratorDGSLight
             try
             {
 
-                using (FileStream fs = File.OpenWrite(filename))
+                using (FileStream fs = File.Create(filename))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
                     bf.Serialize(fs, passport);
@@ -993,8 +993,8 @@ namespace ConfiguratorDGSLight
                     DataBits = (int)(hComSettings.iDatabits),
                     Parity = (Parity)(Enum.Parse(typeof(Parity), hComSettings.sParity)),
                     StopBits = (StopBits)(stopBits),
-                    ReadTimeout = 1000,
-                    WriteTimeout = 1000
+                    ReadTimeout = hComSettings.iTimeout_msec,
+                    WriteTimeout = hComSettings.iTimeout_msec
                 };
                 Program.hConnection = hConnectionTemp;
             }

@@ -168,7 +168,7 @@ namespace My_modbus
         /// </summary>
         private void GetResponse(ref byte[] response)
         {
-
+            readlog = response;
             for (int i = 0; i < response.Length; i++)
             {
                 response[i] = (byte)sp.ReadByte();
@@ -938,6 +938,7 @@ namespace My_modbus
                     catch
                     {
                         modbusStatus = "Ошибка чтения порции " + (count_porc + 1);
+                        return false;
                     }
 
                     byte[] strt = new byte[read_size];
@@ -1151,7 +1152,7 @@ namespace My_modbus
 
                 if (udp)
                 {
-                    UDPServer = new UdpClient("192.168.0.5", 5002);
+                    UDPServer = new UdpClient(IPaddress, ports);
                     endp = new IPEndPoint(IPAddress.Parse(IPaddress), ports);
 
                     // Modbus TCP-style header sent over UDP: transaction id, protocol 0, length 6,
@@ -1179,7 +1180,7 @@ namespace My_modbus
                     // count, at index 9.
                     for (int buff_index = 9; buff_index < buff.Length; buff_index += 2)
                     {
-                        values[value_index] = BitConverter.ToInt16(buff, buff_index);
+                        values[value_index] = (short)((buff[buff_index] << 8) | buff[buff_index + 1]);
                         value_index++;
                     }
                 }
@@ -1189,6 +1190,10 @@ namespace My_modbus
             {
                 modbusStatus = "Ошибка при чтении по ip:" + IPaddress + "  " + err.Message;
                 return false;
+            }
+            finally
+            {
+                UDPServer?.Close();
             }
         }
         public bool WriteReg(string IPaddress, int ports, byte adres, ushort start, ushort registers, short[] values, bool udp)
@@ -1211,6 +1216,7 @@ namespace My_modbus
                     buff[4] = (byte)((7 + 2 * registers) >> 8);
                     buff[5] = (byte)(7 + 2 * registers);
                     buff[6] = adres;
+                    buff[7] = 16;
                     buff[8] = (byte)(start >> 8);
                     buff[9] = (byte)start;
                     buff[10] = (byte)(registers >> 8);
@@ -1236,6 +1242,10 @@ namespace My_modbus
                 modbusStatus = "Ошибка при записи по ip:" + IPaddress + "  " + err.Message;
                 return false;
             }
+            finally
+            {
+                UDPServer?.Close();
+            }
         }
          //"Прикладной метод направленный группы регистров"
                 public bool WriteGroupReg(string IPaddress, int ports, byte adres, ushort start, ushort registers, short[] values, bool udp)
@@ -1255,6 +1265,7 @@ namespace My_modbus
                             buff[4] = (byte)((7 + 2 * registers) >> 8);
                             buff[5] = (byte)(7 + 2 * registers);
                             buff[6] = adres;
+                            buff[7] = 16;
                             buff[8] = (byte)(start >> 8);
                             buff[9] = (byte)start;
                             buff[10] = (byte)(registers >> 8);
@@ -1280,6 +1291,10 @@ namespace My_modbus
                     {
                         modbusStatus = "Ошибка при записи по ip:" + IPaddress + "  " + err.Message;
                         return false;
+                    }
+                    finally
+                    {
+                        UDPServer?.Close();
                     }
                 } 
         

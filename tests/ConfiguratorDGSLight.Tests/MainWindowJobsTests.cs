@@ -27,13 +27,23 @@ namespace ConfiguratorDGSLight.Tests
             {
                 UI.Get<ComboBox>(main, "COM_comboBox_portspeed").SelectedIndex = 4;
                 UI.Get<ComboBox>(main, "cbBle").SelectedIndex = 1;
+                UI.Get<TextBox>(main, "Lite_textBox_serial").Text = "12a";
                 UI.Reread(main, () => UI.Click(main, "btn_write_connections_Click"));
                 Assert.Equal(new List<int> { 128 }, device.Writes(3));
                 Assert.Equal(0x0401, device.Last(1));
                 Assert.Equal(304 | 0x8000, device.Last(4));
                 Assert.Equal(4, UI.Get<ComboBox>(main, "COM_comboBox_portspeed").SelectedIndex);
                 Assert.Equal(1, UI.Get<ComboBox>(main, "cbBle").SelectedIndex);
+                Assert.Contains("Некорректный серийный номер: 12a", main.textBox_logs.Text);
             });
+            // Firmware above 4 (mod2): the second stop-bit entry is code 2 in bits 6-7 of the port byte.
+            string mod2 = Device.Current.Replace("input 259 517", "input 259 1025").Replace("holding 1 769", "holding 1 33537");
+            UI.WithDevice(false, (main, device) =>
+            {
+                Assert.Equal(1, UI.Get<ComboBox>(main, "COM_comboBox_sbits").SelectedIndex);
+                UI.Reread(main, () => UI.Click(main, "btn_write_connections_Click"));
+                Assert.Equal(33537, device.Last(1));
+            }, mod2);
         }
 
         [Fact]
@@ -54,9 +64,10 @@ namespace ConfiguratorDGSLight.Tests
         }
 
         [Theory]
-        [InlineData(259, 1, false)]   // firmware 1.3.1: below 1.0572, no unit mode
-        [InlineData(1024, 0, false)]  // firmware 4.0: neither block
-        public void ParameterBlocksWrittenByFirmwareVersion(int version, int build, bool unitMode)
+        [InlineData(259, 1, false, false)]   // firmware 1.3.1: below 1.0572, no unit mode; below 1.3.144, no measured range
+        [InlineData(261, 72, true, true)]    // firmware 1.5.72: the lower bound of the unit mode
+        [InlineData(1024, 0, false, true)]   // firmware 4.0: neither block
+        public void ParameterBlocksWrittenByFirmwareVersion(int version, int build, bool unitMode, bool rangeShown)
         {
             string registers = Device.Current
                 .Replace("input 259 517", "input 259 " + version).Replace("input 260 12", "input 260 " + build);
@@ -66,6 +77,8 @@ namespace ConfiguratorDGSLight.Tests
                 Assert.Equal(200, device.Last(7));
                 Assert.Equal(version < 1024, device.Last(113) != null);
                 Assert.Equal(unitMode, device.Last(117) != null);
+                Assert.Equal(unitMode, UI.Get<GroupBox>(main, "groupBox_Unit").Visible);
+                Assert.Equal(rangeShown, UI.Cell(main, 8) != "Не поддерживается в этой версии прибора");
             }, registers);
         }
 
@@ -154,6 +167,10 @@ namespace ConfiguratorDGSLight.Tests
                 UI.Reread(main, () => UI.Click(main, "tb_mode_Click"));
                 UI.Click(main, "label_hwdat_DoubleClick");
                 Assert.True(UI.Get<Button>(main, "button1").Visible);
+                UI.Get<MaskedTextBox>(main, "tbHWdat").Text = "";
+                UI.Click(main, "button1_Click_1");
+                UI.Pump(() => main.textBox_logs.Text.Contains("Произошла ошибка"), 1000);
+                Assert.DoesNotContain("Произошла ошибка", main.textBox_logs.Text);
                 UI.Get<MaskedTextBox>(main, "tbHWdat").Text = "10305";
                 UI.Click(main, "button1_Click_1");
                 Assert.True(UI.Pump(() => main.textBox_logs.Text.Contains("Запись аппаратной версии датчика завершена")));
@@ -194,6 +211,13 @@ namespace ConfiguratorDGSLight.Tests
                 UI.Reread(main, () => UI.Call(main, "tool_textbox_modbus_id_KeyDown", main, new KeyEventArgs(Keys.Return)));
                 Assert.Equal(9, Program.MODBUS_ADDRESS);
                 Assert.Equal((byte)9, Utils.loadComSettings().iAddress);
+
+                // The broadcast address 0 gets no answers: the values stay as they were read.
+                main.tool_textbox_modbus_id.Text = "0";
+                UI.Call(main, "tool_textbox_modbus_id_KeyDown", main, new KeyEventArgs(Keys.Return));
+                Assert.True(UI.Pump(() => !main.backWork.IsBusy));
+                UI.Reread(main, () => UI.Call(main, "tool_textbox_modbus_id_KeyDown", main, new KeyEventArgs(Keys.Return)));
+                Assert.DoesNotContain("Произошла ошибка", main.textBox_logs.Text);
                 UI.Close(main);
             }
         }

@@ -87,7 +87,7 @@ namespace ConfiguratorDGSLight.Tests
 
                 UI.Get<NumericUpDown>(form, "num_address").Value = 3;
                 Press(form, "btn_write_net");
-                Assert.Equal((3 << 8) | 4, device.Last(0));
+                Assert.Equal((3 << 8) | 0x44, device.Last(0));
 
                 UI.Get<NumericUpDown>(form, "num_gaz").Value = 77;
                 Press(form, "btn_imitate_on");

@@ -1,6 +1,8 @@
+using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using ConfiguratorDGSLight;
 using Xunit;
@@ -59,6 +61,15 @@ namespace ConfiguratorDGSLight.Tests
             UI.Close(offline);
         }
 
+        /// <summary>Text typed into a box as keys, one character message each.</summary>
+        static void Type(TextBox box, string text)
+        {
+            MethodInfo wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            box.Focus();
+            foreach (char c in text)
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+        }
+
         [Fact]
         public void PassportWrittenIntoAnotherDevice()
         {
@@ -71,10 +82,13 @@ namespace ConfiguratorDGSLight.Tests
                 UI.Reread(main, () => UI.InDialog(() => UI.Click(main, "tbmi_config_load_Click"), load =>
                 {
                     var shown = new List<string>();
+                    // A path typed without opening a file is no configuration to write.
+                    Type(UI.Get<TextBox>(load, "tbox_path"), "abc");
                     UI.CloseDialogs(shown, () => UI.Click(load, "btn_write_Click"));
                     Assert.Equal(new[] { "" }, shown.ToArray());
                     UI.ChooseFile(() => UI.Click(load, "btn_open_Click"), path);
                     Assert.Equal(path, UI.Text(load, "tbox_path"));
+                    Assert.Equal("4000", UI.Get<DataGridView>(load, "dataGridView_inputs").Rows[7].Cells[1].Value.ToString());
                     UI.CloseDialogs(shown, () =>
                     {
                         UI.Click(load, "btn_write_Click");
@@ -86,6 +100,20 @@ namespace ConfiguratorDGSLight.Tests
                 Assert.Equal(30, device.Last(11));
                 Assert.Equal(128, device.Last(3));
                 Assert.Equal(20, UI.Get<NumericUpDown>(main, "Lite_numericUpDown_limit1").Value);
+
+                // A device that does not answer is reported, not written.
+                device.Stop();
+                UI.InDialog(() => UI.Click(main, "tbmi_config_load_Click"), load =>
+                {
+                    UI.ChooseFile(() => UI.Click(load, "btn_open_Click"), path);
+                    var shown = new List<string>();
+                    UI.CloseDialogs(shown, () =>
+                    {
+                        UI.Click(load, "btn_write_Click");
+                        Assert.True(UI.Pump(() => shown.Count == 1, 20000));
+                    });
+                    Assert.Equal("Ошибка", shown[0]);
+                });
             }, other);
         }
     }

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Threading;
 using ConfiguratorDGSLight;
 using Xunit;
 
@@ -22,6 +24,22 @@ namespace ConfiguratorDGSLight.Tests
                 UI.Click(main, "tb_start_Click");
                 Assert.True(UI.Pump(() => UI.Text(main, "toolStripStatusLabel_message") == "Не подключено"));
                 Assert.Equal("Старт", UI.Text(main, "tb_start"));
+                UI.Close(main);
+            }
+        }
+
+        [Fact]
+        public void FirmwareVersionReadWithADecimalPoint()
+        {
+            using (new Device())
+            {
+                UI.SavePort();
+                FormMainView main = UI.MainWindow();
+                // Started under a culture whose decimal separator is a point, firmware 2.5.12 is
+                // still below 6: temperatures stay in tenths.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                UI.Reread(main, () => UI.Click(main, "tb_start_Click"));
+                Assert.Equal("23.5", UI.Cell(main, 11));
                 UI.Close(main);
             }
         }
