@@ -1089,7 +1089,7 @@ namespace ConfiguratorDGSLight
                     return;
                 try
                 {
-                    short iTemp = (short)double.Parse(dgw_correct_c.Rows[e.RowIndex].Cells[3].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US"));
+                    short iTemp = Convert.ToInt16(double.Parse(dgw_correct_c.Rows[e.RowIndex].Cells[3].Value.ToString().Replace(",", "."), new System.Globalization.CultureInfo("en-US")));
                     dgw_correct_c.Rows[e.RowIndex].Cells[1].Value = (calculateCoeff_C(iTemp, (short)Program.hSensor.ADC_Lo, (short)Program.hSensor.U_Sens, Program.hDgsConfig.CorrectTable_TempZero, (short)Program.hSensor.Temp) / 1000.0f).ToString("F3");
                 }
                 catch (Exception exc)
