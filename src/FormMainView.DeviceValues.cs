@@ -111,7 +111,7 @@ namespace ConfiguratorDGSLight
                 string strUnit = dataGridView1.Rows[4].Cells[1].Value.ToString();
                 // The grid keeps cell styles between calls, so the other branch must set black
                 // explicitly to undo the gray.
-                if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, 2) == 1)
+                if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_HiRange) == 1)
                 {
                     dataGridView1.Rows[6].Cells[1].Value = ((decimal)(Program.hDgsConfig.Config_ValueLow / mul)).ToString() + " " + strUnit;
                     dataGridView1.Rows[7].Cells[1].Value = ((decimal)(Program.hDgsConfig.Config_ValueHigh / mul)).ToString() + " " + strUnit;
@@ -206,7 +206,7 @@ namespace ConfiguratorDGSLight
                     dataGridView1.Rows[19].Cells[1].Value = status;
                     // Bit 4 of DEVICE_DISABLE_FEATURES selects hundredths of a degree; otherwise
                     // the value is in tenths. For example, a raw 253 shows as 2.53 or 25.3.
-                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, 4) == 1)
+                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.isOptosense) == 1)
                     {
                         dataGridView1.Rows[20].Cells[1].Value = Program.hDgsConfig.Input_Temp / 100f;
                         dataGridView1.Rows[21].Cells[1].Value = Program.hDgsConfig.Input_Sensor_Temp / 100f;
@@ -288,7 +288,7 @@ namespace ConfiguratorDGSLight
                 {
                     dataGridView1.Rows[9].Cells[1].Value = (Program.hDgsConfig.Input_I_out / 100f).ToString() + " мА";
                     dataGridView1.Rows[10].Cells[1].Value = status;
-                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, 4) == 1)
+                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.isOptosense) == 1)
                     {
                         dataGridView1.Rows[11].Cells[1].Value = Program.hDgsConfig.Input_Temp / 100f;
                         dataGridView1.Rows[12].Cells[1].Value = Program.hDgsConfig.Input_Sensor_Temp / 100f;
@@ -302,7 +302,7 @@ namespace ConfiguratorDGSLight
                     dataGridView1.Rows[14].Cells[1].Value = Utils.listGasType.ElementAt(BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[0]) + " " + Utils.shortArrToAscii_Subscript(Program.hDgsConfig.Config_GasName);
                     // With bit 1 set, the mg/m³ reading is never appended. Otherwise it is added
                     // only when the unit index is 1 or higher.
-                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, 1) == 1)
+                    if (BitOperations.getBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Conc_mg) == 1)
                     {
                         if ((Program.hDgsConfig.Config_Settings & 0xF0) >> 4 >= 1)
                         {

@@ -216,7 +216,7 @@ namespace ConfiguratorDGSLight
                                 // is then written and the loop waits in CALIB_WAIT.
                                 ModbusOperations.writeCodeToDevice(3, 0x80);
                                 Thread.Sleep(200);
-                                ModbusOperations.writeCodeToDevice(12, 21808);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_Iout_4mA);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;
 
                                 backWork.ReportProgress((int)eCodeReport.Calib_4mA_Start);
@@ -227,7 +227,7 @@ namespace ConfiguratorDGSLight
                             {
                                 ModbusOperations.writeCodeToDevice(3, 0x80);
                                 Thread.Sleep(200);
-                                ModbusOperations.writeCodeToDevice(12, 21955);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_Iout_20mA);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;
 
                                 backWork.ReportProgress((int)eCodeReport.Calib_20mA_Start);
@@ -245,7 +245,7 @@ namespace ConfiguratorDGSLight
                                 // The command code goes to register 12 after the measured value is
                                 // in register 17. Register 12 is then cleared to 0, with pauses so
                                 // the device can act on each write.
-                                ModbusOperations.writeCodeToDevice(12, 29332);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                                 Thread.Sleep(500);
                                 ModbusOperations.writeCodeToDevice(12, 0);
                                 Thread.Sleep(500);
@@ -262,7 +262,7 @@ namespace ConfiguratorDGSLight
                             {
                                 ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(Math.Round((double)VALUE_CALIB, 2) * 100));
                                 Thread.Sleep(300);
-                                ModbusOperations.writeCodeToDevice(12, 29332);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                                 Thread.Sleep(500);
                                 ModbusOperations.writeCodeToDevice(12, 0);
                                 Thread.Sleep(500);
@@ -288,7 +288,7 @@ namespace ConfiguratorDGSLight
                                 }
                                 ModbusOperations.writeCodeToDevice(3, 0x80);
                                 counter_debug += "concstart";
-                                ModbusOperations.writeCodeToDevice(12, 25796);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_GAS_CONC);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;
                                 backWork.ReportProgress((int)eCodeReport.Calib_Conc_Start);
                                 continue;
@@ -307,7 +307,7 @@ namespace ConfiguratorDGSLight
                                 ModbusOperations.writeCodeToDevice(3, 0x80);
                                 Thread.Sleep(1000);
 
-                                ModbusOperations.writeCodeToDevice(12, 6237);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_GAS_ZERO);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;
                                 backWork.ReportProgress((int)eCodeReport.Calib_Zero_Start);
                                 continue;
@@ -357,7 +357,7 @@ namespace ConfiguratorDGSLight
                                 Thread.Sleep(1000);
                                 try
                                 {
-                                    ModbusOperations.writeCodeToDevice(12, 29332);
+                                    ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                                 }
                                 catch (Exception)
                                 {
@@ -414,7 +414,7 @@ namespace ConfiguratorDGSLight
                                 // before the test command goes to register 12.
                                 ModbusOperations.writeCodeToDevice(17, 400);
                                 Thread.Sleep(100);
-                                ModbusOperations.writeCodeToDevice(12, 13621);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_Iout_Test);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;
                                 backWork.ReportProgress((int)eCodeReport.Test_4mA);
 
@@ -431,7 +431,7 @@ namespace ConfiguratorDGSLight
                                 ModbusOperations.writeCodeToDevice(17, 2000);
                                 Thread.Sleep(100);
 
-                                ModbusOperations.writeCodeToDevice(12, 13621);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_Iout_Test);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;
                                 backWork.ReportProgress((int)eCodeReport.Test_20mA);
                                 continue;
@@ -447,7 +447,7 @@ namespace ConfiguratorDGSLight
                                 // The value is in hundredths: 12.5 mA is written as 1250.
                                 ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(VALUE_CALIB*100));
                                 Thread.Sleep(100);
-                                ModbusOperations.writeCodeToDevice(12, 13621);
+                                ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_Iout_Test);
                                 CURRENT_ACTION = eAction.CALIB_WAIT;
                                 backWork.ReportProgress((int)eCodeReport.Test_XmA);
                                 continue;
@@ -494,7 +494,7 @@ namespace ConfiguratorDGSLight
                                     if ((Program.hDgsConfig.Config_State & 0x80) >> 7 != 1)
                                         ModbusOperations.writeCodeToDevice(3, 0x80);
                                     Thread.Sleep(200);
-                                    ModbusOperations.writeCodeToDevice(12, 31303);
+                                    ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE_UID_A);
                                     ModbusOperations.readConfigValues(ref Program.hDgsConfig);
                                     Thread.Sleep(200);
                                 }
@@ -557,7 +557,7 @@ namespace ConfiguratorDGSLight
                             UInt16 value = (UInt16)((discret_mod2 << 8) | (number_mod2_unit << 4));
                             ModbusOperations.writeCodeToDevice(4, value);
                             Thread.Sleep(800);
-                            ModbusOperations.writeCodeToDevice(12, 64205);
+                            ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_OPTION_SENSOR);
                             Thread.Sleep(400);
                             // top_range_mod2 is the range in steps of 10^-discret (see
                             // button2_Click). Range 100 with 2 decimals is written as 10000.

@@ -118,8 +118,8 @@ namespace ConfiguratorDGSLight
                         // The config read still succeeds without registers 113..116. Only bits 0
                         // and 2 of DEVICE_DISABLE_FEATURES record the failure. This class only
                         // ever sets these bits and never clears them.
-                        Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 0, 1);
-                        Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 2, 1);
+                        Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_20mA, 1);
+                        Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_HiRange, 1);
                     }
 
                     Program.hConnection.ClosePort();
@@ -269,7 +269,7 @@ namespace ConfiguratorDGSLight
                         {
                             // A failure on registers 117, 352 or 351 is swallowed and only sets
                             // bit 1. The values read before it in this inner block are kept.
-                            Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 1, 1);
+                            Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Conc_mg, 1);
                         }                  
                     }
                     finally
@@ -307,7 +307,7 @@ namespace ConfiguratorDGSLight
                     // A table read failure sets bit 3 and returns normally, leaving
                     // CorrectTable_TempZero unchanged. With a broadcast address nothing is
                     // recorded.
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);
                 }
             }
             finally
@@ -332,7 +332,7 @@ namespace ConfiguratorDGSLight
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);
                 }
             }
             finally
@@ -356,7 +356,7 @@ namespace ConfiguratorDGSLight
             {
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);
                 }
             }
             finally
@@ -411,7 +411,7 @@ namespace ConfiguratorDGSLight
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x3DAF);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_tTAB_Z_SAVE);
                 }
                 catch (System.Exception exc)
                 {
@@ -487,7 +487,7 @@ namespace ConfiguratorDGSLight
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x3D59);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_tTAB_C_SAVE);
                 }
                 catch (System.Exception exc)
                 {
@@ -564,7 +564,7 @@ namespace ConfiguratorDGSLight
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x2508);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_LINEAR_ADD);
                 }
                 catch (System.Exception exc)
                 {
@@ -647,7 +647,7 @@ namespace ConfiguratorDGSLight
                 // their new contents, and the rest keep their old ones.
                 if (Program.MODBUS_ADDRESS != BROADCAST_ADDRESS)
                 {
-                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, 3, 1);
+                    Program.DEVICE_DISABLE_FEATURES = BitOperations.setBit(Program.DEVICE_DISABLE_FEATURES, (int)Utils.eDisablesFields.DISABLE_Tables, 1);
                 }
             }
             finally
@@ -766,7 +766,7 @@ namespace ConfiguratorDGSLight
 
                 try
                 {
-                    writeCodeToDevice(12, 0xB0A0);
+                    writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_SET_SERIAL_NUMBER);
                 }
                 catch (System.Exception exc)
                 {
@@ -811,7 +811,7 @@ namespace ConfiguratorDGSLight
 
                 Program.hConnection.ClosePort();
 
-                writeCodeToDevice(12, 0x7294);
+                writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                 System.Threading.Thread.Sleep(300);
             }
             catch (Exception exc)
@@ -960,7 +960,7 @@ namespace ConfiguratorDGSLight
                 {
                     // This runs while the port is already open. writeCodeToDevice opens and closes
                     // it again, so the port is closed for the next write.
-                    writeCodeToDevice(12, 0x7294);
+                    writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                 }
                 catch (System.Exception exc)
                 {
@@ -1021,7 +1021,7 @@ namespace ConfiguratorDGSLight
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x64C4);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_GAS_CONC);
                 }
                 catch (System.Exception exc)
                 {
@@ -1033,11 +1033,11 @@ namespace ConfiguratorDGSLight
 
                 System.Threading.Thread.Sleep(1000);
 
-                // When the high byte of Input_Sensor_Type is 5, the wait grows by 20 s plus
+                // For a PID sensor (high byte of Input_Sensor_Type), the wait grows by 20 s plus
                 // Hold_PID_time_mes seconds before the next code. Example: time_mes 10 gives 30000
                 // ms. time_mes is one byte, so the extra wait is at most 275 s, all of it blocking
                 // the calling thread.
-                if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == 5)
+                if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)Utils.eSensorType.Фид)
                 {
                     // The wait is built from a byte-sized value, so the product fits easily in an
                     // int.
@@ -1046,7 +1046,7 @@ namespace ConfiguratorDGSLight
 
                 try
                 {
-                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0x7294);
+                    Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
 
                 }
                 catch (System.Exception exc)
