@@ -36,7 +36,7 @@ namespace ConfiguratorDGSLight
                 float discret_sens_multi = 0;
                 discret_sens_multi = ((Program.hSensor.Diskret & 0x0300) >> 8); // Дискретность датчика texsens
                 byte typesens = BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1];
-                if (typesens == 4 || typesens == 6)
+                if (typesens == (byte)Utils.eSensorType.Мипекс || typesens == (byte)Utils.eSensorType.Динамент)
                 { // Инжект - с управляющего устройства запрет на отоборажение лишнего таба в приборе = УСТАРЕЛО
                     tbm_correct_table.Visible = false;
                 }
@@ -208,7 +208,7 @@ namespace ConfiguratorDGSLight
                 // from it.
                 num_DiskretMG.Value = Program.hDgsConfig.Config_Unit_Mode >> 8;
                 numUD_Range_mass_unit.DecimalPlaces = (int)num_DiskretMG.Value;
-                byte TypeSensor = BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[1];
+                byte version_major = BitConverter.GetBytes(Program.hDgsConfig.Input_Version_Software)[1];
                 // Bit 15 of Config_Settings is the BLE switch. btn_write_connections clears or
                 // sets the same bit.
                 cbBle.SelectedIndex = (((Program.hDgsConfig.Config_Settings & 0x8000) >> 15));
@@ -223,7 +223,7 @@ namespace ConfiguratorDGSLight
                     rbLel.Checked = true;
                 else rbVol.Checked = true;
                 // Для МИЕПКСов
-                if (TypeSensor < 4)
+                if (version_major < 4)
                 {
                     label_gas_unit_8.Text = Utils.listUnits.ElementAt(Program.hSensor.Diskret & 0x000F);
                     rbGaz_Unit.Text = Utils.listUnits.ElementAt(Program.hSensor.Diskret & 0x000F);
