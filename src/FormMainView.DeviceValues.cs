@@ -350,7 +350,7 @@ namespace ConfiguratorDGSLight
                 // Any exception stops the update part-way, for example ElementAt past a list's end
                 // or a missing row. The remaining cells and labels keep the previous call's
                 // values, and only the stack trace is logged.
-                Program.printLog("Ошибка обновления данных с прибора: " + e.StackTrace, 2);
+                Program.printLog("Ошибка обновления данных с прибора: " + e.StackTrace, (int)Program.eLogMessageType.ERROR);
             }
         }
     }

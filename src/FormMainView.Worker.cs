@@ -641,7 +641,7 @@ namespace ConfiguratorDGSLight
 
                 case eCodeReport.Wrote_Connection:
                     {
-                        Program.printLog("Параметры портов успешно записаны в прибор", 0);
+                        Program.printLog("Параметры портов успешно записаны в прибор", (int)Program.eLogMessageType.NORMAL);
                         break;
                     }
 
@@ -773,7 +773,7 @@ namespace ConfiguratorDGSLight
 
                 case eCodeReport.Message:
                     {
-                        Program.printLog(e.UserState.ToString(), 0);
+                        Program.printLog(e.UserState.ToString(), (int)Program.eLogMessageType.NORMAL);
                         break;
                     }
 
@@ -783,7 +783,7 @@ namespace ConfiguratorDGSLight
                         toolStripStatusLabel_led.Image = Resources.icon_led_alarm;
                         // Every Error report from the worker carries a message, so UserState is
                         // set here.
-                        Program.printLog(e.UserState.ToString(), 2);
+                        Program.printLog(e.UserState.ToString(), (int)Program.eLogMessageType.ERROR);
                         break;
                     }
                     
@@ -886,16 +886,16 @@ namespace ConfiguratorDGSLight
           // service mode.
           if ((((Program.hDgsConfig.Config_State & 0x80) >> 7) == 1))  
           {
-              Program.printLog("Применение заводских настроек", 0);
+              Program.printLog("Применение заводских настроек", (int)Program.eLogMessageType.NORMAL);
               CURRENT_ACTION = eAction.GET_DEFAULT;
           }
             else
-              Program.printLog("Необходимо активировать сервисный режим", 1);
+              Program.printLog("Необходимо активировать сервисный режим", (int)Program.eLogMessageType.WARNING);
         }
 
         private void сохранитьЗаводскиеНастройкиToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Program.printLog("Сохранение текущих параметров в заводские настройки", 0);
+            Program.printLog("Сохранение текущих параметров в заводские настройки", (int)Program.eLogMessageType.NORMAL);
             CURRENT_ACTION = eAction.SET_DEFAULT;
         }
 
@@ -904,7 +904,7 @@ namespace ConfiguratorDGSLight
 
             if (((Program.hDgsConfig.Config_State & 0x80) >> 7) == 1)
                 {
-                Program.printLog("Запись аппаратной версии датчика", 0);
+                Program.printLog("Запись аппаратной версии датчика", (int)Program.eLogMessageType.NORMAL);
                 // Dropping commas turns an entry such as "1,05" into "105" before it is parsed as
                 // an integer.
                 HWver = tbHWdat.Text.Replace(",", "");
@@ -919,7 +919,7 @@ namespace ConfiguratorDGSLight
                 button1.Visible = false;
             }
             else
-              Program.printLog("Необходимо активировать сервисный режим", 1);
+              Program.printLog("Необходимо активировать сервисный режим", (int)Program.eLogMessageType.WARNING);
             
         }
 
@@ -974,13 +974,13 @@ namespace ConfiguratorDGSLight
             {
                 // Per the log text, 0 selects volume fraction and 3 selects %НКПР.
                 number_mod2_unit = 0;
-                Program.printLog("Применение ед. измерения: объемные доли", 0);
+                Program.printLog("Применение ед. измерения: объемные доли", (int)Program.eLogMessageType.NORMAL);
                 CURRENT_ACTION = eAction.UNIT_MOD2;
             }
             else
             {
                 number_mod2_unit = 3;
-                Program.printLog("Применение ед. измерения: %НКПР", 0);
+                Program.printLog("Применение ед. измерения: %НКПР", (int)Program.eLogMessageType.NORMAL);
                 CURRENT_ACTION = eAction.UNIT_MOD2;
             }
                 discret_mod2 = (byte)nudDiscret.Value;

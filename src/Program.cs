@@ -105,7 +105,7 @@ namespace ConfiguratorDGSLight
             }
             catch(Exception e)
             {
-                printLog("Ошибка создания соединения: " + e.Message, 2);
+                printLog("Ошибка создания соединения: " + e.Message, (int)LEVEL_MESSAGE.ERROR);
                 return false;
             }
             return true;
