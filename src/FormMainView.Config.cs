@@ -154,8 +154,8 @@ namespace ConfiguratorDGSLight
                     COM_comboBox_sbits.SelectedIndex = ((reg & 0xC0) >> 6) - 1;
                 }
                 COM_comboBox_portspeed.SelectedIndex = (reg & 0x0F);
-                COM_numericUpDown_modbus_address.Value = (decimal)BitOperations.ShortToBytes(Program.hDgsConfig.Config_RS_AddressAndSpeed)[0];
-                COM_numericUpDown_hart_address.Value = (decimal)Program.hDgsConfig.Config_HART_Address;
+                COM_numericUpDown_modbus_address.Value = BitOperations.ShortToBytes(Program.hDgsConfig.Config_RS_AddressAndSpeed)[0];
+                COM_numericUpDown_hart_address.Value = Program.hDgsConfig.Config_HART_Address;
                 // Множитель единиц измерений
                 float units_len = (float)Math.Pow(10, Program.hDgsConfig.Config_Unit_Mode >> 8);
                 // Обновление данных
@@ -164,14 +164,14 @@ namespace ConfiguratorDGSLight
                 // Bit 15 of each limit word holds the threshold direction, and bits 0-14 hold the
                 // scaled value. Example: 0x80FA with discretness 1 gives direction index 1 and a
                 // threshold of 25.0.
-                Lite_comboBox_limit1.SelectedIndex = (int)BitOperations.getBit(Program.hDgsConfig.Config_Limit1, 15);
-                Lite_comboBox_limit2.SelectedIndex = (int)BitOperations.getBit(Program.hDgsConfig.Config_Limit2, 15);
-                Lite_numericUpDown_limit1.Value = (decimal)(float)((Program.hDgsConfig.Config_Limit1 & 0x7FFF) / gas_multi);
+                Lite_comboBox_limit1.SelectedIndex = BitOperations.getBit(Program.hDgsConfig.Config_Limit1, 15);
+                Lite_comboBox_limit2.SelectedIndex = BitOperations.getBit(Program.hDgsConfig.Config_Limit2, 15);
+                Lite_numericUpDown_limit1.Value = (decimal)((Program.hDgsConfig.Config_Limit1 & 0x7FFF) / gas_multi);
                 Lite_numericUpDown_limit2.Value = (decimal)((Program.hDgsConfig.Config_Limit2 & 0x7FFF) / gas_multi);
                 // Byte 0 of Config_Histerezis is hysteresis 1 and byte 1 is hysteresis 2, each in
                 // the same decimal scale as the limits.
-                Lite_numericUpDown_hist1.Value = (decimal)(float)(BitOperations.ShortToBytes(Program.hDgsConfig.Config_Histerezis)[0] / gas_multi);
-                Lite_numericUpDown_hist2.Value = (decimal)(float)(BitOperations.ShortToBytes(Program.hDgsConfig.Config_Histerezis)[1] / gas_multi);
+                Lite_numericUpDown_hist1.Value = (decimal)(BitOperations.ShortToBytes(Program.hDgsConfig.Config_Histerezis)[0] / gas_multi);
+                Lite_numericUpDown_hist2.Value = (decimal)(BitOperations.ShortToBytes(Program.hDgsConfig.Config_Histerezis)[1] / gas_multi);
                 Lite_numericUpDown_timelimit1.Value = BitOperations.ShortToBytes(Program.hDgsConfig.Config_TimeLimit)[0];
                 Lite_numericUpDown_timelimit2.Value = BitOperations.ShortToBytes(Program.hDgsConfig.Config_TimeLimit)[1];
                 Lite_numericUpDown_timereset.Value = Program.hDgsConfig.Config_TimeReset;
@@ -180,12 +180,12 @@ namespace ConfiguratorDGSLight
                 Lite_numericUpDown_scale_coeff.Value = (decimal)(Program.hDgsConfig.Config_KoeffScale / 100f);
                 Lite_numericUpDown_I_init.Value = (decimal)(Program.hDgsConfig.Config_Iout_Init / 100f);
                 Lite_numericUpDown_I_service.Value = (decimal)(Program.hDgsConfig.Config_Iout_Service / 100f);
-                Lite_numericUpDown_deadzone.Value = (decimal)(float)(Program.hDgsConfig.Config_DeadZone / gas_multi);
-                Lite_numericUpDown_point_20mA.Value = (decimal)(float)(Program.hDgsConfig.Config_Point20mA / gas_multi);
+                Lite_numericUpDown_deadzone.Value = (decimal)(Program.hDgsConfig.Config_DeadZone / gas_multi);
+                Lite_numericUpDown_point_20mA.Value = (decimal)(Program.hDgsConfig.Config_Point20mA / gas_multi);
                 numUD_Range_mass_unit.Value = (decimal)(Program.hDgsConfig.Config_RangeMeasure / units_len);
                 if (!mod2)
-                    Lite_numericUpDown_MagCalib.Value = (decimal)(float)(Program.hDgsConfig.Config_Calib_MagnetConc / discret_sens_multi);
-                else Lite_numericUpDown_MagCalib.Value = (decimal)(float)(Program.hDgsConfig.Config_Calib_MagnetConc / (float)gas_multi);
+                    Lite_numericUpDown_MagCalib.Value = (decimal)(Program.hDgsConfig.Config_Calib_MagnetConc / discret_sens_multi);
+                else Lite_numericUpDown_MagCalib.Value = (decimal)(Program.hDgsConfig.Config_Calib_MagnetConc / gas_multi);
                 // выбор единиц измерения
                 if ((Program.hDgsConfig.Config_Unit_Mode & 0x01) == 1) { rbDoubleUnit.Checked = true; }
                 else rbOneUnit.Checked = true;
@@ -799,18 +799,17 @@ namespace ConfiguratorDGSLight
         private void btn_write_connections_Click(object sender, EventArgs e)
         {
 
-            // -32769 is the mask that clears bit 15, and 32768 sets it. Combo index 0 means bit 15
-            // is off.
-            if (this.cbBle.SelectedIndex == 0)
-                this.BLE_reg_switch = (ushort)((int)Program.hDgsConfig.Config_Settings & -32769);
+            // Combo index 0 means bit 15 is off.
+            if (cbBle.SelectedIndex == 0)
+                BLE_reg_switch = (ushort)(Program.hDgsConfig.Config_Settings & ~0x8000);
             else
-                this.BLE_reg_switch = (ushort)((int)Program.hDgsConfig.Config_Settings | 32768);
-            this.lockInterface(true);
+                BLE_reg_switch = (ushort)(Program.hDgsConfig.Config_Settings | 0x8000);
+            lockInterface(true);
             // The configuration is captured before the action changes, so the worker writes this
             // snapshot and not the live controls.
-            this._config_ForSave = this.writeConfig();
-            this.CURRENT_ACTION = FormMainView.eAction.WRITE_CONNECTION;
-            this.toolStripStatusLabel_message.Text = "Идет запись параметров порта прибора";
+            _config_ForSave = writeConfig();
+            CURRENT_ACTION = eAction.WRITE_CONNECTION;
+            toolStripStatusLabel_message.Text = "Идет запись параметров порта прибора";
 
         }
     }

@@ -244,7 +244,7 @@ namespace ConfiguratorDGSLight
                     if ((Program.hDgsConfig.Config_Unit_Mode & 0x01) == 1 && float.Parse(str) < 4)
                     {
                         dataGridView1.Rows[24].Cells[1].Value = (Program.hDgsConfig.Input_Sensor_Conc / mul).ToString() + " " + Utils.listUnits.ElementAt((Program.hDgsConfig.Config_Settings & 0xF0) >> 4) + "; "
-                        + Convert.ToSingle(BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Conc_mg_Hi, Program.hDgsConfig.Input_Conc_mg_Lo) / 100f).ToString() + " мг/м3";
+                        + (BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Conc_mg_Hi, Program.hDgsConfig.Input_Conc_mg_Lo) / 100f).ToString() + " мг/м3";
                     }
                     else
                     {
@@ -256,7 +256,7 @@ namespace ConfiguratorDGSLight
                         }
                         else
                         {
-                            dataGridView1.Rows[24].Cells[1].Value = Convert.ToSingle(BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Conc_mg_Hi, Program.hDgsConfig.Input_Conc_mg_Lo) / 100f).ToString() + " " + strUnit;
+                            dataGridView1.Rows[24].Cells[1].Value = (BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Conc_mg_Hi, Program.hDgsConfig.Input_Conc_mg_Lo) / 100f).ToString() + " " + strUnit;
                         }
                     }
                     // The extended layout shows the raw state number. The basic layout maps it
@@ -318,7 +318,7 @@ namespace ConfiguratorDGSLight
                         if ((Program.hDgsConfig.Config_Settings & 0xF0) >> 4 >= 1)
                         {
                             dataGridView1.Rows[15].Cells[1].Value = (Program.hDgsConfig.Input_Sensor_Conc / mul).ToString() + " " + Utils.listUnits.ElementAt((Program.hDgsConfig.Config_Settings & 0xF0) >> 4) + "; "
-                            + Convert.ToSingle(BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Conc_mg_Hi, Program.hDgsConfig.Input_Conc_mg_Lo) / 100f).ToString() + " мг/м3";
+                            + (BitOperations.ShortsToInteger(Program.hDgsConfig.Input_Conc_mg_Hi, Program.hDgsConfig.Input_Conc_mg_Lo) / 100f).ToString() + " мг/м3";
                         }
                         else
                         {

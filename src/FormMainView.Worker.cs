@@ -240,7 +240,7 @@ namespace ConfiguratorDGSLight
                                 // Register 17 holds current in hundredths of a milliamp, as the
                                 // tests below show (400 for 4 mA, 2000 for 20 mA). For example, a
                                 // measured 20.5 mA is written as 2050.
-                                ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(Math.Round((double)VALUE_CALIB, 2) * 100));
+                                ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(Math.Round(VALUE_CALIB, 2) * 100));
                                 Thread.Sleep(300);
                                 // The command code goes to register 12 after the measured value is
                                 // in register 17. Register 12 is then cleared to 0, with pauses so
@@ -260,7 +260,7 @@ namespace ConfiguratorDGSLight
 
                         case eAction.CALIB_STOP_20mA: //сохранить калибровку 20 мА
                             {
-                                ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(Math.Round((double)VALUE_CALIB, 2) * 100));
+                                ModbusOperations.writeCodeToDevice(17, (UInt16)Math.Round(Math.Round(VALUE_CALIB, 2) * 100));
                                 Thread.Sleep(300);
                                 ModbusOperations.writeCodeToDevice(12, (ushort)Utils.SecureCode.CODE_CALIB_SAVE);
                                 Thread.Sleep(500);
@@ -865,7 +865,7 @@ namespace ConfiguratorDGSLight
         {
             // This only warns when the decimal separator is not a comma. Loading carries on either
             // way.
-            if (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.ToString() != ",")
+            if (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator != ",")
                 MessageBox.Show("Неверные региональные стандарты отображения вещественных чисел.  Измените разделитель на ','(Панель инструментов - Региональные  стандарты - Дополнительные параметры",
                     "Ошибка разделителя", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
@@ -952,7 +952,7 @@ namespace ConfiguratorDGSLight
         /// </summary>
         private void label27_Click(object sender, EventArgs e)
         {
-            label27.Text = counter_debug.ToString();
+            label27.Text = counter_debug;
         }
 
         private void label26_Click(object sender, EventArgs e)
@@ -986,7 +986,7 @@ namespace ConfiguratorDGSLight
                 discret_mod2 = (byte)nudDiscret.Value;
                 // The range is sent in steps of 10^-nudDiscret: nudDiscret 1 and nudRange 100 give
                 // 1000.
-                top_range_mod2 = (UInt16)((Math.Pow(10, (double)(double)nudDiscret.Value)) * (double)(double)nudRange.Value);
+                top_range_mod2 = (UInt16)(Math.Pow(10, (double)nudDiscret.Value) * (double)nudRange.Value);
             
         }
 
@@ -1014,9 +1014,8 @@ namespace ConfiguratorDGSLight
         private void TestVersion()
         {
             short[] data1 = new short[2];
-            short reg1 = new short();
+            short reg1;
             short byte1;
-            reg1 = 0;
             Oldmode = false;
             if (Properties.Settings.Default.COM_NAME != "NONE")
             if (openOldModePort())
@@ -1053,15 +1052,14 @@ namespace ConfiguratorDGSLight
         /// </summary>
         private short make_reg_mod2_old()
         {
-        short temp;
-        temp=0;
+        short temp = 0;
                 // A baud rate missing from velvemex_array_baud leaves bits 0–3 at 0, the same as
                 // index 0.
                 for (int i = 0; i < velvemex_array_baud.Length; i++)
                 {
                     if (velvemex_array_baud[i] == mb.sp.BaudRate)
                     {
-                        temp |= (short)(i);
+                        temp |= (short)i;
                         break;
                     }
                 }

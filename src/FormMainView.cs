@@ -19,15 +19,9 @@ namespace ConfiguratorDGSLight
         }
         public enum eAppState { Disconnected, Connected, OfflineMode }
 
-        /// <summary>
-        /// Public field.
-        /// </summary>
         public string formtitle;
         public help Helpform;
 
-        /// <summary>
-        /// Starts at 0.
-        /// </summary>
         private byte TMP_MODBUS_ADDR = 0;
 
         /// <summary>
@@ -41,9 +35,6 @@ namespace ConfiguratorDGSLight
 
         private string counter_debug = "";
 
-        /// <summary>
-        /// Starts as READ_HOLDS.
-        /// </summary>
         public eAction CURRENT_ACTION = eAction.READ_HOLDS;
         public bool FLAG_ZENTARIA_USER = false;
         public bool FLAG_BROADCAST_CALIB = false;
@@ -56,9 +47,6 @@ namespace ConfiguratorDGSLight
 
         //старт и загрузка
         private bool nfirst_run = false;
-        /// <summary>
-        /// Starts false together with nfirst_run.
-        /// </summary>
         private bool nfirst_start = false;
 
 
