@@ -206,7 +206,7 @@ namespace ConfiguratorDGSLight
                     Type_of_Gaz = Mod2_OLD_gaz[(datain[1] & 0XF000) >> 12];
                     // Raw hundredths of a degree, so 2345 becomes "23.45", using the current
                     // culture's decimal separator.
-                    Tempertaure = (((double)(datain[3]))/100).ToString("f2");
+                    Tempertaure = ((double)datain[3] / 100).ToString("f2");
                     Range = datain[4];
                     // The low word is cast to UInt16 so its sign is not extended. With a high word
                     // of 1 and a low word of -1 (0xFFFF), the result is 0x0001FFFF = 131071;
@@ -234,8 +234,8 @@ namespace ConfiguratorDGSLight
                     Div = 100.0F;
                     Conc = datain[6];
                     Unit = "об. д.";
-                    Type_of_Gaz = Mod2_OLD_gaz[(int)datain[3]];
-                    Tempertaure = (((double)(datain[7])) / 100).ToString("f2");
+                    Type_of_Gaz = Mod2_OLD_gaz[datain[3]];
+                    Tempertaure = ((double)datain[7] / 100).ToString("f2");
                     Range = datain[8];
                     // The newer layout puts the high word first (registers 1 then 2), while the
                     // older one puts the low word first (5 then 6). The same applies to TimeWork.
@@ -279,10 +279,10 @@ namespace ConfiguratorDGSLight
             // Packing is: address in bits 8-15, baud in 0-3, parity in 4-5, stop in 6-7. For
             // example, address 5, baud 3, parity 1 and stop 0 give 0x0513. A value wider than its
             // field spills into the next one.
-            data0 |= (short)((cfgMBAdres) << 8);
-            data0 |= (short)((cfgBaudRate));
-            data0 |= (short)((cfgParity) << 4);
-            data0 |= (short)((cfgStopBit) << 6);
+            data0 |= (short)(cfgMBAdres << 8);
+            data0 |= (short)cfgBaudRate;
+            data0 |= (short)(cfgParity << 4);
+            data0 |= (short)(cfgStopBit << 6);
 
             if (!mb.write1reg(adr, (UInt16)ModParam_OLD.NetCfg, data0, ""))
                 return false;
@@ -295,29 +295,22 @@ namespace ConfiguratorDGSLight
         /// <returns>true если успешно</returns>
         public bool write_param_old_mod2(My_modbus.my_modbus mb)
         {
-            Int16 data;
-
             // Each register is written separately in this order. A failure stops the sequence, and
             // registers already written keep their new values.
-            data = Range;
             //Диапазон преобразования
-            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.RangeTransf, data, "Диапазон"))
+            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.RangeTransf, Range, "Диапазон"))
                 return false;
-            data = Limit1;
             //Порог 1
-            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.Limit1, data, "Порог 1"))
+            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.Limit1, Limit1, "Порог 1"))
                 return false;
-            data = Limit2;
             //Порог 2
-            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.Limit2, data, "Порог 2"))
+            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.Limit2, Limit2, "Порог 2"))
                 return false;
-            data = magCalib;
             //Магнитная калибровка
-            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.magCalibr, data, "Магнитная калибровка"))
+            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.magCalibr, magCalib, "Магнитная калибровка"))
                 return false;
-            data = I_of_fakt;
             //Текущий ток
-            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.Current, data, "Текущий ток"))
+            if (!mb.write1reg(Program.MODBUS_ADDRESS, (UInt16)ModParam_OLD.Current, I_of_fakt, "Текущий ток"))
                 return false;
             return true;
         }
@@ -475,9 +468,9 @@ namespace ConfiguratorDGSLight
                 return false;
 
             short data0 = 0;
-            data0 |= (short)((cfgMBAdres) << 8);
-            data0 |= (short)((cfgBaudRate-1));
-            data0 |= (short)((cfgParity) << 4);
+            data0 |= (short)(cfgMBAdres << 8);
+            data0 |= (short)(cfgBaudRate - 1);
+            data0 |= (short)(cfgParity << 4);
             data0 |= (short)((cfgStopBit-1) << 6);
             data[0] = data0;
             data[1] = (short)cfgHART;

@@ -630,12 +630,10 @@ namespace ConfiguratorDGSLight
             {
                 Program.hConnection.OpenPort();
                 
-                aReadedRegs = new ushort[2];
                 aReadedRegs = Modbus.ReadRegistersINPUT(Program.hConnection.Port, Program.MODBUS_ADDRESS, 366, 2);
                 value[0] = aReadedRegs[0];
                 value[1] = aReadedRegs[1];
 
-                aReadedRegs = new ushort[1];
                 aReadedRegs = Modbus.ReadRegistersINPUT(Program.hConnection.Port, Program.MODBUS_ADDRESS, 256, 1);
                 value[2] = aReadedRegs[0];
 

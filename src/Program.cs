@@ -97,8 +97,8 @@ namespace ConfiguratorDGSLight
                 hConnection = new Connection { Port = new System.IO.Ports.SerialPort
                 {
                     PortName = hComSettings.sName, BaudRate = (int)hComSettings.iSpeed,
-                    DataBits = (int)hComSettings.iDatabits, ReadTimeout = (int)hComSettings.iTimeout_msec,
-                    WriteTimeout = (int)hComSettings.iTimeout_msec,
+                    DataBits = hComSettings.iDatabits, ReadTimeout = hComSettings.iTimeout_msec,
+                    WriteTimeout = hComSettings.iTimeout_msec,
                     Parity = (System.IO.Ports.Parity)Enum.Parse(typeof(System.IO.Ports.Parity), hComSettings.sParity),
                     StopBits = (System.IO.Ports.StopBits)stopBits
                 }};
@@ -117,7 +117,7 @@ namespace ConfiguratorDGSLight
             byte[] buffer = new byte[2048]; // Загружаем заголовок PE фала
             using(System.IO.FileStream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
-                var strSize = stream.Read(buffer, 0, 2048);
+                stream.Read(buffer, 0, 2048);
             }            
             // Offset 60 of the PE file holds the offset of the PE signature. The link timestamp
             // sits 8 bytes past it: 4 for the signature, then 2 for the machine and 2 for the
@@ -129,8 +129,7 @@ namespace ConfiguratorDGSLight
             // the epoch before zone conversion.
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(secondsSince1970);            
             TimeZoneInfo tz = target ?? TimeZoneInfo.Local;
-            DateTime local = TimeZoneInfo.ConvertTimeFromUtc(dt, tz);
-            return local;
+            return TimeZoneInfo.ConvertTimeFromUtc(dt, tz);
         }
         #endregion
     }

@@ -988,11 +988,11 @@ namespace ConfiguratorDGSLight
                 Connection hConnectionTemp = new Connection();
                 hConnectionTemp.Port = new SerialPort
                 {
-                    PortName = (hComSettings.sName),
-                    BaudRate = (int)(hComSettings.iSpeed),
-                    DataBits = (int)(hComSettings.iDatabits),
-                    Parity = (Parity)(Enum.Parse(typeof(Parity), hComSettings.sParity)),
-                    StopBits = (StopBits)(stopBits),
+                    PortName = hComSettings.sName,
+                    BaudRate = (int)hComSettings.iSpeed,
+                    DataBits = hComSettings.iDatabits,
+                    Parity = (Parity)Enum.Parse(typeof(Parity), hComSettings.sParity),
+                    StopBits = (StopBits)stopBits,
                     ReadTimeout = hComSettings.iTimeout_msec,
                     WriteTimeout = hComSettings.iTimeout_msec
                 };
