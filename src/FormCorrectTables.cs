@@ -23,9 +23,9 @@ namespace ConfiguratorDGSLight
         /// These buffers hold the parsed tables waiting to be written. They are assigned on the UI
         /// thread before the matching write action is set.
         /// </summary>
-        private short[] _tmp_buf;
-        private short[] _tmp_buf2;
-        private short[] _tmp_buf3;
+        private short[] _table_z;
+        private short[] _table_c;
+        private short[] _table_l;
         private int _plot_capacity = 50;
         private double _plot_currentx = 0;
 
@@ -145,7 +145,7 @@ namespace ConfiguratorDGSLight
             {
                 // Поддержка SENS_MX и UE+5B
                 if (BitConverter.GetBytes(Program.hDgsConfig.Input_Sensor_Type)[1] == (byte)eSensorType.UE)
-                    _plot_data_adc.Add(_plot_currentx, (short)adc);
+                    _plot_data_adc.Add(_plot_currentx, adc);
                 else
                     _plot_data_adc.Add(_plot_currentx, (ushort)adc);
                 _plot_data_c.Add(_plot_currentx, conc);
@@ -244,7 +244,7 @@ namespace ConfiguratorDGSLight
                 for (int i = 0; i < Program.hDgsConfig.CorrectTable_TempConc.Length; i += 2)
                 {
                     dgw_correct_c.Rows.Add(
-                        ((double)US_to_SH(Program.hDgsConfig.CorrectTable_TempConc[i]) / (double)10).ToString("F1"),
+                        (US_to_SH(Program.hDgsConfig.CorrectTable_TempConc[i]) / 10.0).ToString("F1"),
                         (US_to_SH(Program.hDgsConfig.CorrectTable_TempConc[i + 1]) / 1000.0f).ToString("F3"),
                         "<< Рассчитать",
                         (0.0f).ToString("F" + ((Program.hDgsConfig.Config_Settings >> 8) & 0x03))
@@ -254,7 +254,7 @@ namespace ConfiguratorDGSLight
                 for (int i = 0; i < Program.hDgsConfig.CorrectTable_TempZero.Length; i += 2)
                 {
                     dgw_correct_z.Rows.Add(
-                        ((double)US_to_SH(Program.hDgsConfig.CorrectTable_TempZero[i]) / (double)10).ToString("F1"),
+                        (US_to_SH(Program.hDgsConfig.CorrectTable_TempZero[i]) / 10.0).ToString("F1"),
                         US_to_SH(Program.hDgsConfig.CorrectTable_TempZero[i + 1]),
                         "<< Рассчитать",
                         (0.0f).ToString("F" + ((Program.hDgsConfig.Config_Settings >> 8) & 0x03))
@@ -426,8 +426,8 @@ namespace ConfiguratorDGSLight
             }
             else
             {
-                temp_z.Add(iTemp, (short)7777);
-                temp_z = (Dictionary<short, short>)temp_z.OrderByDescending(key => key.Key).ToDictionary(key => key.Key, val => val.Value);
+                temp_z.Add(iTemp, 7777);
+                temp_z = temp_z.OrderByDescending(key => key.Key).ToDictionary(key => key.Key, val => val.Value);
                 byte search_index = 0;
                 // make search loop
                 for (search_index = 0; search_index < temp_z.Count; search_index++)
@@ -568,8 +568,7 @@ namespace ConfiguratorDGSLight
                     {
                         if (dgw_correct_z.Rows[i].Cells[j].Value != null)
                         {
-                            string temp = dgw_correct_z.Rows[i].Cells[j].Value.ToString().Replace(",", ".");
-                            ExcelWorkSheet.Cells[i + 3, j + 1] = temp;
+                            ExcelWorkSheet.Cells[i + 3, j + 1] = dgw_correct_z.Rows[i].Cells[j].Value.ToString().Replace(",", ".");
                         }
                         else
                         {
@@ -748,7 +747,7 @@ namespace ConfiguratorDGSLight
                                 Thread.Sleep(200);//-V;003
                             }
                             // Цикл записи
-                            ModbusOperations.writeCorrectTable_Z(arrShort_to_Ushort(_tmp_buf));
+                            ModbusOperations.writeCorrectTable_Z(arrShort_to_Ushort(_table_z));
                             bworker.ReportProgress((byte)eStatus.WriteTableZ);
                             Thread.Sleep(300); //-V;003
                             // Очередн. Старт записи
@@ -760,7 +759,7 @@ namespace ConfiguratorDGSLight
                                 Thread.Sleep(200);//-V;003
                             }
                             // Цикл записи
-                            ModbusOperations.writeCorrectTable_C(arrShort_to_Ushort(_tmp_buf2));
+                            ModbusOperations.writeCorrectTable_C(arrShort_to_Ushort(_table_c));
                             bworker.ReportProgress((byte)eStatus.WriteTableC);
                             Thread.Sleep(300);//-V;003
                             // Очередн. Старт записи
@@ -772,7 +771,7 @@ namespace ConfiguratorDGSLight
                                 Thread.Sleep(200);//-V;003
                             }
                             // Цикл записи
-                            ModbusOperations.writeCorrectTable_L(arrShort_to_Ushort(_tmp_buf3));
+                            ModbusOperations.writeCorrectTable_L(arrShort_to_Ushort(_table_l));
                             // Конец цикла записи
                             bworker.ReportProgress((byte)eStatus.WriteTableL);
                             Thread.Sleep(300);//-V;003
@@ -789,7 +788,7 @@ namespace ConfiguratorDGSLight
                                 Thread.Sleep(200);//-V;003
                             }
                             // Цикл записи
-                            ModbusOperations.writeCorrectTable_Z(arrShort_to_Ushort(_tmp_buf));
+                            ModbusOperations.writeCorrectTable_Z(arrShort_to_Ushort(_table_z));
                             _action = eAction.READ_TABLES;
                             bworker.ReportProgress((byte)eStatus.WriteTableZ);
                             break;
@@ -803,7 +802,7 @@ namespace ConfiguratorDGSLight
                                 Thread.Sleep(200);//-V;003
                             }
                             // Цикл записи
-                            ModbusOperations.writeCorrectTable_C(arrShort_to_Ushort(_tmp_buf2));
+                            ModbusOperations.writeCorrectTable_C(arrShort_to_Ushort(_table_c));
                             _action = eAction.READ_TABLES;
                             bworker.ReportProgress((byte)eStatus.WriteTableC);
                             break;
@@ -817,7 +816,7 @@ namespace ConfiguratorDGSLight
                                 Thread.Sleep(200);//-V;003
                             }
                             // Цикл записи
-                            ModbusOperations.writeCorrectTable_L(arrShort_to_Ushort(_tmp_buf3));
+                            ModbusOperations.writeCorrectTable_L(arrShort_to_Ushort(_table_l));
                             _action = eAction.READ_TABLES;
                             bworker.ReportProgress((byte)eStatus.WriteTableL);
                             break;
@@ -919,7 +918,7 @@ namespace ConfiguratorDGSLight
                         // worker never reads a buffer for a write it has not yet been told about.
                         // If parsing fails, _action is left unchanged and the UI is unlocked
                         // again.
-                        _tmp_buf = parseTable_Z();
+                        _table_z = parseTable_Z();
                         _action = eAction.WRITE_TABLE_Z;                       
                     }
                     catch (Exception ex) 
@@ -933,7 +932,7 @@ namespace ConfiguratorDGSLight
                 case 1:                    
                     try
                     {
-                        _tmp_buf2 = parseTable_C();
+                        _table_c = parseTable_C();
                         _action = eAction.WRITE_TABLE_C;
                     }
                     catch (Exception ex)
@@ -947,7 +946,7 @@ namespace ConfiguratorDGSLight
                 case 2:                    
                     try
                     {
-                        _tmp_buf3 = parseTable_L();
+                        _table_l = parseTable_L();
                         _action = eAction.WRITE_TABLE_L;
                     }
                     catch (Exception ex)
@@ -971,9 +970,9 @@ namespace ConfiguratorDGSLight
             {
                 // All three tables are parsed before WRITE_TABLES is set. A bad cell in any table
                 // means nothing is written.
-                _tmp_buf = parseTable_Z();
-                _tmp_buf2 = parseTable_C();
-                _tmp_buf3 = parseTable_L();
+                _table_z = parseTable_Z();
+                _table_c = parseTable_C();
+                _table_l = parseTable_L();
                 _action = eAction.WRITE_TABLES;
             }
             catch (Exception ex)
@@ -1154,12 +1153,10 @@ namespace ConfiguratorDGSLight
         /// </summary>
         private ushort[] arrShort_to_Ushort(short[] arrShort)
         {
-            byte[] tmp = new byte[2];
             ushort[] temp = new ushort[arrShort.Length];
             for (int i = 0; i < arrShort.Length; i++)
             {
-                tmp = BitConverter.GetBytes(arrShort[i]);
-                temp[i] = BitConverter.ToUInt16(tmp, 0);
+                temp[i] = BitConverter.ToUInt16(BitConverter.GetBytes(arrShort[i]), 0);
             }
             return temp;
         }
@@ -1168,11 +1165,7 @@ namespace ConfiguratorDGSLight
         /// </summary>
         private Int16 US_to_SH(UInt16 x)
         {
-            Int16 res = 0;
-            byte[] temp = new byte[2];
-            temp = BitConverter.GetBytes(x);
-            res = BitConverter.ToInt16(temp, 0);
-            return res;
+            return BitConverter.ToInt16(BitConverter.GetBytes(x), 0);
         }
         #endregion
     }
