@@ -98,9 +98,6 @@ namespace My_modbus
             // The message must be at least 2 bytes long, and its payload must be complete before
             // this call.
             ushort CRCFull = 0xFFFF;
-
-            byte CRCHigh = 0xFF;
-            byte CRCLow = 0xFF;
             char CRCLSB;
 
             for (int i = 0; i < (message.Length) - 2; i++)
@@ -116,8 +113,8 @@ namespace My_modbus
                 }
             }
             // The low byte is stored first because Modbus RTU sends the CRC low byte first.
-            CRC[1] = CRCHigh = (byte)((CRCFull >> 8) & 0xFF);
-            CRC[0] = CRCLow = (byte)(CRCFull & 0xFF);
+            CRC[1] = (byte)((CRCFull >> 8) & 0xFF);
+            CRC[0] = (byte)(CRCFull & 0xFF);
         }
 
         // Метод формирующий сообщения 
@@ -743,7 +740,7 @@ namespace My_modbus
             byte[] buff = new byte[13];
             byte[] response = new byte[4];
             buff[0] = adres;
-            buff[1] =(byte) 0x6F;
+            buff[1] = 0x6F;
             buff[2] = 0x00;
             buff[3] = 0x00;
             // The frame carries seconds, minutes, hour, day and month at bytes 4..8, and the year
@@ -811,7 +808,7 @@ namespace My_modbus
             // reply stays unread in the input buffer.
             if (response[0] == adres)
             {
-                return true; ;
+                return true;
             }
             return false;
         }
@@ -1157,23 +1154,23 @@ namespace My_modbus
 
                     // Modbus TCP-style header sent over UDP: transaction id, protocol 0, length 6,
                     // then unit, function, start and count.
-                    byte[] recautch = new byte[12];
-                    recautch[0] = (byte)(id_transaction >> 8);
-                    recautch[1] = (byte)id_transaction;
-                    recautch[2] = 0;
-                    recautch[3] = 0;
-                    recautch[4] = 0;
-                    recautch[5] = 6;
-                    recautch[6] = adres;
-                    recautch[7] = (byte)holdin;
-                    recautch[8] = (byte)(start >> 8);
-                    recautch[9] = (byte)start;
-                    recautch[10] = (byte)(registers >> 8);
-                    recautch[11] = (byte)registers;
+                    byte[] request = new byte[12];
+                    request[0] = (byte)(id_transaction >> 8);
+                    request[1] = (byte)id_transaction;
+                    request[2] = 0;
+                    request[3] = 0;
+                    request[4] = 0;
+                    request[5] = 6;
+                    request[6] = adres;
+                    request[7] = (byte)holdin;
+                    request[8] = (byte)(start >> 8);
+                    request[9] = (byte)start;
+                    request[10] = (byte)(registers >> 8);
+                    request[11] = (byte)registers;
                     // id_transaction is a UInt16, so it wraps from 65535 back to 0.
                     id_transaction++;
                     UDPServer.Connect(endp);
-                    UDPServer.Send(recautch, 12);
+                    UDPServer.Send(request, 12);
                     Byte value_index = 0;
                     buff = UDPServer.Receive(ref endp);
                     // Register data starts after the 7-byte header, the function code and the byte
@@ -1222,7 +1219,6 @@ namespace My_modbus
                     buff[10] = (byte)(registers >> 8);
                     buff[11] = (byte)registers;
                     buff[12] = (byte)(registers * 2);
-                    byte[] flaf;
                     for (int i = 0; i < registers; i++)
                     {
                         buff[13 + 2 * i] = (byte)(values[i] >> 8);
@@ -1231,9 +1227,8 @@ namespace My_modbus
 
                     id_transaction++;
                     UDPServer.Send(buff, 13 + 2 * registers);
-                    flaf = new byte[12];
                     // Receive blocks until a datagram arrives; its contents are not checked.
-                    flaf = UDPServer.Receive(ref endp);
+                    UDPServer.Receive(ref endp);
                 }
                 return true;
             }
@@ -1271,8 +1266,6 @@ namespace My_modbus
                             buff[10] = (byte)(registers >> 8);
                             buff[11] = (byte)registers;
                             buff[12] = (byte)(registers * 2);
-                            byte[] flaf;
-        
                             for (int i = 0; i < registers; i++)
                             {
                                 buff[13 + 2 * i] = (byte)(values[i] >> 8);
@@ -1281,8 +1274,7 @@ namespace My_modbus
         
                             id_transaction++;
                             UDPServer.Send(buff, 13 + 2 * registers);
-                            flaf = new byte[12];
-                            flaf = UDPServer.Receive(ref endp);
+                            UDPServer.Receive(ref endp);
                            
                         }                       
                         return true;
