@@ -101,8 +101,8 @@ namespace ConfiguratorDGSLight
                         }
                 }
                 // In mod2 the magnet calibration concentration uses the device discretness,
-                // otherwise the sensor's. This choice must match the divisor at 169 and the
-                // multiplier in writeConfig.
+                // otherwise the sensor's. This choice must match the divisor of its value below
+                // and the multiplier in writeConfig.
                 if (mod2) Lite_numericUpDown_MagCalib.DecimalPlaces = (Program.hDgsConfig.Config_Settings & 0x300) >> 8; // для влк дискретность
                 else
                 Lite_numericUpDown_MagCalib.DecimalPlaces = (Program.hSensor.Diskret & 0x0300) >> 8; // Для магнитки дискретность условно
