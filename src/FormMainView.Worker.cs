@@ -162,12 +162,12 @@ namespace ConfiguratorDGSLight
                             if (FLAG_BROADCAST_WRITE)
                             {
                                 // For a broadcast write the real address is kept in
-                                // TMP_MODBUS_ADDR and address 0 is used. The != 0 check keeps an
-                                // address that is already 0 from overwriting the saved one.
-                                if (Program.MODBUS_ADDRESS != 0)
+                                // TMP_MODBUS_ADDR and the broadcast address 0 is used. The check
+                                // keeps an address that is already 0 from overwriting the saved one.
+                                if (Program.MODBUS_ADDRESS != ModbusOperations.BROADCAST_ADDRESS)
                                 {
                                     TMP_MODBUS_ADDR = Program.MODBUS_ADDRESS;
-                                    Program.MODBUS_ADDRESS = 0;
+                                    Program.MODBUS_ADDRESS = ModbusOperations.BROADCAST_ADDRESS;
                                 }
                             }
                             //проверка доступа
@@ -183,7 +183,7 @@ namespace ConfiguratorDGSLight
                             {
                                 // The saved address is restored only if the address is still 0
                                 // after the write.
-                                if (Program.MODBUS_ADDRESS == 0) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
+                                if (Program.MODBUS_ADDRESS == ModbusOperations.BROADCAST_ADDRESS) Program.MODBUS_ADDRESS = TMP_MODBUS_ADDR;
                                 FLAG_BROADCAST_WRITE = false;
                             }
 
@@ -280,10 +280,10 @@ namespace ConfiguratorDGSLight
                                 // CALIB_CONC_STOP or CALIB_ZERO_STOP puts it back.
                                 if (FLAG_BROADCAST_CALIB)
                                 {
-                                    if (Program.MODBUS_ADDRESS != 0)
+                                    if (Program.MODBUS_ADDRESS != ModbusOperations.BROADCAST_ADDRESS)
                                     {
                                         TMP_MODBUS_ADDR = Program.MODBUS_ADDRESS;
-                                        Program.MODBUS_ADDRESS = 0;
+                                        Program.MODBUS_ADDRESS = ModbusOperations.BROADCAST_ADDRESS;
                                     }
                                 }
                                 ModbusOperations.writeCodeToDevice(3, 0x80);
@@ -298,10 +298,10 @@ namespace ConfiguratorDGSLight
                             {
                                 if (FLAG_BROADCAST_CALIB)
                                 {
-                                    if (Program.MODBUS_ADDRESS != 0)
+                                    if (Program.MODBUS_ADDRESS != ModbusOperations.BROADCAST_ADDRESS)
                                     {
                                         TMP_MODBUS_ADDR = Program.MODBUS_ADDRESS;
-                                        Program.MODBUS_ADDRESS = 0;
+                                        Program.MODBUS_ADDRESS = ModbusOperations.BROADCAST_ADDRESS;
                                     }
                                 }
                                 ModbusOperations.writeCodeToDevice(3, 0x80);
