@@ -972,14 +972,13 @@ namespace ConfiguratorDGSLight
             lockInterface(true);
             if (rbVol.Checked == true)
             {
-                // Per the log text, 0 selects volume fraction and 3 selects %НКПР.
-                number_mod2_unit = 0;
+                number_mod2_unit = (byte)Utils.eUnitsDGS.Об_Д;
                 Program.printLog("Применение ед. измерения: объемные доли", (int)Program.eLogMessageType.NORMAL);
                 CURRENT_ACTION = eAction.UNIT_MOD2;
             }
             else
             {
-                number_mod2_unit = 3;
+                number_mod2_unit = (byte)Utils.eUnitsDGS.НКПР;
                 Program.printLog("Применение ед. измерения: %НКПР", (int)Program.eLogMessageType.NORMAL);
                 CURRENT_ACTION = eAction.UNIT_MOD2;
             }
