@@ -382,8 +382,8 @@ namespace ConfiguratorDGSLight
                 {
                     // Every table write uses the same sequence on register 12: 0xFAAD, wait 100
                     // ms, the table, a table-specific code, wait 400 ms, then 0. Only the middle
-                    // code differs: 0x3DAF here, 0x3D59 for the concentration table and 0x2508 for
-                    // the linear one.
+                    // code differs: CODE_CALIB_tTAB_Z_SAVE here, CODE_CALIB_tTAB_C_SAVE for the
+                    // concentration table and CODE_LINEAR_ADD for the linear one.
                     Modbus.WriteRegister(Program.hConnection.Port, Program.MODBUS_ADDRESS, 12, 0xFAAD);
                 }
                 catch (System.Exception exc)
